@@ -1,0 +1,34 @@
+using GoogleMobileAds.Api;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Bottom banner, requested one second after the scene starts.
+/// </summary>
+public class admmobb : MonoBehaviour {
+    BannerView ban;
+    // Use this for initialization
+    void Start () {
+        StartCoroutine(LoadddAD());
+    }
+    IEnumerator LoadddAD()
+    {
+        yield return new WaitForSeconds(1f);
+        RequestBanner();
+    }
+    private void RequestBanner()
+    {
+        string do1 = "YOUR_BANNER_AD_UNIT_ID";
+        this.ban = new BannerView(do1, AdSize.Banner, AdPosition.Bottom);
+        AdRequest request = new AdRequest.Builder().Build();
+        this.ban.LoadAd(request);
+    }
+    /// <summary>
+    /// Hides the banner; calling it before RequestBanner has run fails on a null ban.
+    /// </summary>
+    public void an()
+    {
+        this.ban.Hide();
+    }
+}
