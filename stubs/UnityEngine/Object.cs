@@ -179,7 +179,12 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            var c = (T)Activator.CreateInstance(typeof(T), true);
+            return (T)AddComponent(typeof(T));
+        }
+
+        public Component AddComponent(Type componentType)
+        {
+            var c = (Component)Activator.CreateInstance(componentType, true);
             c.gameObject = this;
             components.Add(c);
             return c;
@@ -233,7 +238,7 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        public GameObject gameObject;
+        public GameObject gameObject { get; internal set; }
 
         public Transform transform
         {
