@@ -9,10 +9,12 @@ public class ChonPla1 : MonoBehaviour
 
     void Start()
     {
-        // Clears pla1 on entry, so the spawn scripts skip the first slot until a fighter is
-        // chosen.
+        // Clears pla1, pla11 and pla111 on entry, so the spawn scripts skip side one's slots until
+        // a fighter is chosen and no random 3v3 pick is left over.
         N1 = 0;
         PlayerPrefs.SetInt("pla1", N1);
+        PlayerPrefs.SetInt("pla11", N1);
+        PlayerPrefs.SetInt("pla111", N1);
 
     }
 

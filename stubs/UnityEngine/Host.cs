@@ -46,6 +46,12 @@ namespace UnityEngine
             return new GameObject(name, false);
         }
 
+        /// <summary>The active objects in the scene, for the host to look at.</summary>
+        public static IEnumerable<GameObject> Scene()
+        {
+            return GameObject.Live();
+        }
+
         /// <summary>Runs one frame that lasts seconds of real time (scaled by Time.timeScale).</summary>
         public static void Frame(float seconds)
         {

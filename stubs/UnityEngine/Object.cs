@@ -195,6 +195,11 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        public Component GetComponent(Type type)
+        {
+            return components.FirstOrDefault(type.IsInstanceOfType);
+        }
+
         public static GameObject Find(string name)
         {
             return Live().FirstOrDefault(g => g.name == name);

@@ -3,14 +3,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class ExampleTests
+    public class ExampleTests : HostTest
     {
-        public ExampleTests()
-        {
-            Host.Reset();
-            PlayerPrefs.DeleteAll();
-        }
-
         [Fact]
         public void PlaysAStageFromPickToWinAndRefusesAStageOutOfRange()
         {
