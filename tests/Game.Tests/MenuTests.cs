@@ -157,7 +157,7 @@ namespace Game.Tests
         [Fact]
         public void PauseStopsTimeAndHidesTheControlsUntilResumedAndTheBackKeyQuits()
         {
-            var fighter = Scenes.Fighter<Narutoo>(typeof(Control1), out MonoBehaviour bar);
+            var fighter = (Narutoo)Scenes.Fighter(typeof(Narutoo), typeof(Control1), out MonoBehaviour bar);
             var chan = ((Control1)bar).Chan;
             var pause = Prefabs.Screen<PauMe>(new GameObject("pause"), false);
             pause.tenn = "Main";

@@ -52,12 +52,12 @@ namespace Game.Tests
             return random;
         }
 
-        /// <summary>A button fighter from the stage's prefab, standing on the floor, and its control bar.</summary>
-        public static T Fighter<T>(System.Type bar, out MonoBehaviour control) where T : MonoBehaviour
+        /// <summary>A button fighter from the stage's prefab, standing on the floor, and its control bar, both started.</summary>
+        public static MonoBehaviour Fighter(System.Type type, System.Type bar, out MonoBehaviour control)
         {
             Prefabs.Floor(FightScene.Floor);
             new GameObject("HealthPla").AddComponent<HealthPla>().mauMax = 10;
-            var fighter = (T)Object.Instantiate(Prefabs.Fighter(typeof(T), true).GetComponent<T>(), new Vector3(0, 0, 0), Quaternion.identity);
+            var fighter = (MonoBehaviour)Object.Instantiate(Prefabs.Fighter(type, true).GetComponent(type), new Vector3(0, 0, 0), Quaternion.identity);
             control = (MonoBehaviour)((GameObject)Object.Instantiate(Prefabs.Bar(bar), new Vector3(0, 0, 0), Quaternion.identity)).GetComponent(bar);
             Host.Frame(1f / 60);
             return fighter;
