@@ -491,11 +491,10 @@ public class NarutoE : MonoBehaviour
             hurt2 = true;
             die = true;
         }
-        // On stay this tag uses the hurt2 damage, while on enter it uses hurt1.
         if(col.tag == "giu")
         {
             hurt = true;
-            hurt2 = true;
+            hurt1 = true;
         }
         if(col.tag == "len")
         {
