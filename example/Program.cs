@@ -39,7 +39,7 @@ namespace Example
             Type fighterType = Prefabs.Button[(n - 1) % 10], barType = Prefabs.Bars[(n - 1) % 10], enemyType = Prefabs.SideTwo[(n - 1) % 10];
             Host.Frame(Step);
             var fighter = (MonoBehaviour)FindObject(fighterType);
-            Console.WriteLine(Stamp() + fighterType.Name + " spawned at " + fighter.transform.position + "; stage image " + imp.GetComponent<SelecImp>().n + " shows " + UnityEngine.Object.FindObjectOfType<chonBoss>().im.sprite.name);
+            Console.WriteLine(Stamp() + fighterType.Name + " spawned at " + fighter.transform.position + "; stage image " + imp.n + " shows " + UnityEngine.Object.FindObjectOfType<chonBoss>().im.sprite.name);
 
             MonoBehaviour bar = RunUntil(barType, 5);
             Console.WriteLine(Stamp() + barType.Name + " spawned");

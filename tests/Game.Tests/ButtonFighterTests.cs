@@ -145,6 +145,10 @@ namespace Game.Tests
 
             Host.Run(8);
             Assert.True(((GameObject)bar.b1).activeSelf && ((GameObject)bar.b2).activeSelf && ((GameObject)bar.b3).activeSelf);
+            Time.timeScale = 0;
+            Host.Frame(Step);
+            Assert.False(((GameObject)bar.Chan).activeSelf);
+            Time.timeScale = 1;
             HealthPla.Mau = 0;
             Host.Frame(Step);
             Assert.False(f.chet);
