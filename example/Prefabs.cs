@@ -141,6 +141,14 @@ namespace Example
             return go;
         }
 
+        /// <summary>The stage picker's TienLennn with its 36 stage buttons, hidden until it opens them.</summary>
+        public static TienLennn StageButtons()
+        {
+            var open = new GameObject("TienLennn").AddComponent<TienLennn>();
+            open.but = Enumerable.Range(1, 36).Select(i => { var b = new GameObject("Adv" + i); b.SetActive(false); return b; }).ToArray();
+            return open;
+        }
+
         public static Image Image(string name)
         {
             return new GameObject(name).AddComponent<Image>();

@@ -26,8 +26,7 @@ namespace Example
             var picker = new GameObject("bangIm").AddComponent<bangIm>();
             picker.ten = "Fight";
             picker.Tro = "Main";
-            var open = new GameObject("TienLennn").AddComponent<TienLennn>();
-            open.but = Enumerable.Range(1, 36).Select(i => { var b = new GameObject("Adv" + i); b.SetActive(false); return b; }).ToArray();
+            var open = Prefabs.StageButtons();
             Host.Frame(Step);
             Console.WriteLine("stage picker: " + open.but.Count(b => b.activeSelf) + " stage(s) open");
 

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -72,9 +71,7 @@ namespace Game.Tests
             PlayerPrefs.SetInt("sprit", 1);
             Assert.Equal("win awawd thoat ", Panels<ResulImpos>(0, 5, 3.1f));
             Assert.Equal(4, PlayerPrefs.GetInt("tiep"));
-            var open = new GameObject("TienLennn").AddComponent<TienLennn>();
-            open.but = Scenes.Blanks("but", 36).Select(b => UnityEngine.Object.Instantiate(b, new Vector3(0, 0, 0), Quaternion.identity)).ToArray();
-            Array.ForEach(open.but, b => b.SetActive(false));
+            var open = Prefabs.StageButtons();
             Host.Frame(Step);
             Assert.Equal(4, open.but.Count(b => b.activeSelf));
 

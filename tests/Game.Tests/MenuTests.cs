@@ -38,8 +38,7 @@ namespace Game.Tests
 
         static int OpenStages()
         {
-            var open = new GameObject("TienLennn").AddComponent<TienLennn>();
-            open.but = Enumerable.Range(1, 36).Select(i => { var b = new GameObject("Adv" + i); b.SetActive(false); return b; }).ToArray();
+            var open = Prefabs.StageButtons();
             Host.Frame(Step);
             return open.but.Count(b => b.activeSelf);
         }
