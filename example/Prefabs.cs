@@ -89,8 +89,13 @@ namespace Example
         /// <summary>A screen object (control bar, panel set): its GameObject fields become its children.</summary>
         public static T Screen<T>(GameObject go, bool childrenActive) where T : Component
         {
-            T script = go.AddComponent<T>();
-            foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.FieldType == typeof(GameObject)))
+            return (T)Screen(go, typeof(T), childrenActive);
+        }
+
+        public static Component Screen(GameObject go, Type type, bool childrenActive)
+        {
+            Component script = go.AddComponent(type);
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.FieldType == typeof(GameObject)))
             {
                 GameObject child = Child(go, f.Name, new Vector3(0, 0, 0));
                 child.SetActive(childrenActive);
@@ -102,7 +107,7 @@ namespace Example
         public static GameObject Bar(Type type)
         {
             GameObject go = Host.Prefab(type.Name);
-            typeof(Prefabs).GetMethod("Screen").MakeGenericMethod(type).Invoke(null, new object[] { go, true });
+            Screen(go, type, true);
             return go;
         }
 
