@@ -82,6 +82,9 @@ namespace Example
                 case "hu": return 0.5f;
                 case "mauMax": return 10;
                 case "maumax": return 10;
+                case "t3Max": return 0.5f;
+                case "ScaleX": return 3;
+                case "ScaleY": return 3;
                 default: return 0;
             }
         }

@@ -15,9 +15,19 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal float resumeAt;
 
+        /// <summary>Runs the routine to its next yield; its own exception is logged and ends it.</summary>
         internal void Step()
         {
-            if (!routine.MoveNext())
+            bool more = false;
+            try
+            {
+                more = routine.MoveNext();
+            }
+            catch (System.Exception e)
+            {
+                Host.Log(owner, routine.GetType().Name, e);
+            }
+            if (!more)
             {
                 Host.routines.Remove(this);
                 return;
@@ -168,7 +178,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls a script's method, letting its own exception through to the host.</summary>
+        /// <summary>Calls a script's method; as in Unity's player, its own exception is logged and the host goes on.</summary>
         internal static void Invoke(MethodInfo method, object target, object[] args)
         {
             try
@@ -177,8 +187,14 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                Log(target, method.Name, e.InnerException);
             }
+        }
+
+        /// <summary>Writes a script's exception to standard error: the script's type, the method and the message.</summary>
+        internal static void Log(object script, string method, System.Exception e)
+        {
+            System.Console.Error.WriteLine(script.GetType().Name + "." + method + ": " + e.GetType().Name + ": " + e.Message);
         }
     }
 }

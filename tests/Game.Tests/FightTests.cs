@@ -81,6 +81,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void WinningTheLastStageOpensAllThirtySixAndThePickerRunsOnPastItsLoggedError()
+        {
+            PlayerPrefs.SetInt("sprit", 36);
+            TienLennn.Len = 1;
+            Assert.Equal("win ", Panels<ResulImpos>(-1, 5, 1.1f));
+            Assert.Equal(37, PlayerPrefs.GetInt("tiep"));
+
+            Host.Reset();
+            var open = Prefabs.StageButtons();
+            var picker = new GameObject("picker").AddComponent<bangIm>();
+            picker.ten = "Fight";
+            var log = new System.IO.StringWriter();
+            System.IO.TextWriter error = System.Console.Error;
+            System.Console.SetError(log);
+            Host.Run(2 * Step);
+            System.Console.SetError(error);
+            Assert.Equal(36, open.but.Count(b => b.activeSelf));
+            Assert.StartsWith("TienLennn.Start: IndexOutOfRangeException: ", log.ToString());
+            Assert.Equal(0, PlayerPrefs.GetInt("sprit"));
+            Assert.Equal(37, open.l);
+
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => FightScene.Build();
+            picker.Adv36();
+            Host.Frame(Step);
+            Assert.Equal(1, Count(Prefabs.Button[5].Name));
+        }
+
+        [Fact]
         public void VersusResultShowsTheSamePanelsWithNoUnlock()
         {
             PlayerPrefs.SetInt("sprit", 3);

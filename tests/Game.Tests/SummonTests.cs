@@ -18,11 +18,7 @@ namespace Game.Tests
 
         static dynamic Spawn(Type type, bool sideOne, float x)
         {
-            GameObject prefab = Prefabs.Fighter(type, sideOne);
-            dynamic script = prefab.GetComponent(type);
-            script.ScaleX = 3f;
-            script.ScaleY = 3f;
-            return UnityEngine.Object.Instantiate((Component)script, new Vector3(x, 0, 0), Quaternion.identity);
+            return UnityEngine.Object.Instantiate(Prefabs.Fighter(type, sideOne).GetComponent(type), new Vector3(x, 0, 0), Quaternion.identity);
         }
 
         [Theory]
