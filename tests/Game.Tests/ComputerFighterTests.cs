@@ -120,5 +120,19 @@ namespace Game.Tests
             Assert.True(f.chet);
             Assert.Equal(0, rb.velocity.x);
         }
+
+        [Fact]
+        public void DieDaraDropsABombEveryHalfSecondOfTheExamplesPrefabThroughItsSixSecondHover()
+        {
+            Prefabs.Floor(FightScene.Floor);
+            new GameObject("HealthEne").AddComponent<HealthEne>().mauMax = 10;
+            Prefabs.Hit("pla", -6, 0);
+            dynamic f = UnityEngine.Object.Instantiate(Prefabs.Fighter(typeof(DieDaraE), false).GetComponent<DieDaraE>(), new Vector3(0, 0, 0), Quaternion.identity);
+            Host.Run(0.5f);
+            f.Skill3();
+            Host.Run(6.2f);
+            Assert.False(f.sk3);
+            Assert.InRange(Count("nhenBomb"), 11, 12);
+        }
     }
 }
