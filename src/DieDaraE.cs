@@ -139,9 +139,10 @@ public class DieDaraE : MonoBehaviour
         }
 
 
-        // sightAtt is refreshed only outside hurt and skill states. Otherwise it keeps its last
-        // value, and Attackk can keep running.
-        if (!hurt && !sk1 && !sk2 && !sk3)
+        // sightAtt is looked for only while alive and outside hurt and skill states. Otherwise it
+        // stays cleared, and Attackk does not run.
+        sightAtt = false;
+        if (!hurt && !chet && !sk1 && !sk2 && !sk3)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

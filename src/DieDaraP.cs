@@ -124,7 +124,8 @@ public class DieDaraP : MonoBehaviour
             doubleJump = false;
         }
 
-        if (!hurt)
+        sightAtt = false;
+        if (!hurt && !chet)
         {
             if (!sk1)
             {
@@ -133,8 +134,8 @@ public class DieDaraP : MonoBehaviour
                     if (!sk3)
                     {
                         Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
-                        // Sight is only refreshed while not hurt and not in a skill. Otherwise the
-                        // last result stays, and attacking continues or stays off.
+                        // Sight is only looked for while alive, not hurt and not in a skill.
+                        // Otherwise it stays cleared, so no attack runs then.
                         sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
                     }
                 }

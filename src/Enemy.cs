@@ -78,17 +78,16 @@ public class Enemy : MonoBehaviour {
                 hurt = false;
             }
         }
-        // Walks only while no hit state is active; a positive scale x walks toward negative x
-        // here.
+        // Walks only while no hit state is active, toward the side the scale faces.
         if (!die && !chet  && !hurt && di)
         {
             if (transform.localScale.x > 0)
             {
-                mybody.velocity = new Vector2(-speed, mybody.velocity.y);
+                mybody.velocity = new Vector2(speed, mybody.velocity.y);
             }
             else
             {
-                mybody.velocity = new Vector2(speed, mybody.velocity.y);
+                mybody.velocity = new Vector2(-speed, mybody.velocity.y);
             }
         }
     }

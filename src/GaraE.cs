@@ -106,9 +106,10 @@ public class GaraE : MonoBehaviour
         {
             doubleJump = false;
         }
-        // sightAtt refreshes only when not hurt and no skill is active. Otherwise it keeps its
-        // last value, and attacks continue from it.
-        if (hurt == false && sk1 == false && sk2 == false && sk3 == false)
+        // sightAtt is looked for only when alive, not hurt and no skill is active. Otherwise it
+        // stays cleared, and no attack runs.
+        sightAtt = false;
+        if (hurt == false && chet == false && sk1 == false && sk2 == false && sk3 == false)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

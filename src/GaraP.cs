@@ -97,9 +97,10 @@ public class GaraP : MonoBehaviour
         {
             doubleJump = false;
         }
-        // sightAtt only refreshes when not hurt and not in a skill. Otherwise it keeps its last
-        // value.
-        if (!hurt && !sk1 && !sk2 && !sk3)
+        // sightAtt is only looked for while alive, not hurt and not in a skill. Otherwise it stays
+        // cleared.
+        sightAtt = false;
+        if (!hurt && !chet && !sk1 && !sk2 && !sk3)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

@@ -100,9 +100,9 @@ public class GuyE : MonoBehaviour
         {
             doubleJump = false;
         }
-        // While hurt or in a skill, sightAtt keeps its last value. If it was true, Attackk keeps
-        // firing every frame.
-        if(!hurt && !sk1 && !sk2 && !sk3 )
+        // While dead, hurt or in a skill, sightAtt stays cleared, so Attackk does not fire.
+        sightAtt = false;
+        if(!hurt && !chet && !sk1 && !sk2 && !sk3 )
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

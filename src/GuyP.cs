@@ -121,9 +121,10 @@ public class GuyP : MonoBehaviour
             doubleJump = false;
         }
 
-        // The attack linecast is only refreshed when not staggered and not using a skill.
-        // Otherwise sightAtt keeps its last value and Attackk can still run.
-        if (!hurt && !sk1 && !sk2 && !sk3)
+        // The attack linecast is only cast while alive, not staggered and not using a skill.
+        // Otherwise sightAtt stays cleared and Attackk does not run.
+        sightAtt = false;
+        if (!hurt && !chet && !sk1 && !sk2 && !sk3)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

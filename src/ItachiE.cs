@@ -108,9 +108,10 @@ public class ItachiE : MonoBehaviour {
 			doubleJump = false;
 		}
 
-            // sightAtt is refreshed only while not hurt and no skill is active. Otherwise the last
-            // result stays in use.
-            if (!hurt && !sk1 && !sk2 && !sk3)
+            // sightAtt is looked for only while alive, not hurt and no skill is active. Otherwise
+            // it stays cleared.
+            sightAtt = false;
+            if (!hurt && !chet && !sk1 && !sk2 && !sk3)
             {
                 Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
                 sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

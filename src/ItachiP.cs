@@ -130,9 +130,10 @@ public class ItachiP : MonoBehaviour
 			doubleJump = false;
         }
 
-		// sightAtt is only refreshed here, so it keeps its last value while hurt or during any
+		// sightAtt is only looked for here, so it stays cleared while dead, hurt or during any
 		// skill.
-		if(!hurt && !sk1 && !sk2 && !sk3)
+		sightAtt = false;
+		if(!hurt && !chet && !sk1 && !sk2 && !sk3)
 		{
 			Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
 			sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

@@ -110,9 +110,10 @@ public class KakashiE : MonoBehaviour
         {
             doubleJump = false;
         }
-        // Re-cast only outside hurt and skills; otherwise sightAtt keeps its last value. The
+        // Cast only while alive and outside hurt and skills; otherwise sightAtt stays cleared. The
         // RaycastHit2D converts to true when a collider on mas lies between stat and attt.
-        if (hurt == false && sk1 == false && sk2 == false && sk3 == false)
+        sightAtt = false;
+        if (hurt == false && chet == false && sk1 == false && sk2 == false && sk3 == false)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

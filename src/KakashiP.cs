@@ -93,9 +93,10 @@ public class KakashiP : MonoBehaviour
         {
             doubleJump = false;
         }
-        // Outside this condition sightAtt keeps its last value, so Attackk can keep running during
-        // hurt or a skill.
-        if(hurt ==false && sk1 ==false && sk2 ==false && sk3 == false)
+        // Outside this condition sightAtt stays cleared, so Attackk does not run while dead, hurt
+        // or in a skill.
+        sightAtt = false;
+        if(hurt ==false && chet ==false && sk1 ==false && sk2 ==false && sk3 == false)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

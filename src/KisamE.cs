@@ -124,9 +124,10 @@ public class KisamE : MonoBehaviour
             doubleJump = false;
         }
 
-        // Refreshed only outside hurt and skills; otherwise sightAtt keeps its last value and
-        // Attackk keeps running on it.
-        if(!hurt && !sk1 && !sk2 && !sk3)
+        // Cast only while alive and outside hurt and skills; otherwise sightAtt stays cleared and
+        // Attackk does not run.
+        sightAtt = false;
+        if(!hurt && !chet && !sk1 && !sk2 && !sk3)
         {
             Debug.DrawLine(stat.transform.position,attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position,attt.transform.position, mas);
@@ -182,7 +183,7 @@ public class KisamE : MonoBehaviour
 
         if (sk3)
         {
-            // Attackk during the dash pushes 40 / 4 = 10.
+            // Movve walks at 40 during the dash.
             speed = 40;
             jumpHigh = 0;
             demSkil3 = demSkil3 + Time.deltaTime;

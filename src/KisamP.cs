@@ -122,9 +122,10 @@ public class KisamP : MonoBehaviour {
             doubleJump = false;
         }
 
-        // Outside this condition sightAtt holds its old value, so Attackk keeps acting on it
-        // during hurt and skills.
-        if (!hurt && !sk1 && !sk2 && !sk3)
+        // Outside this condition sightAtt stays cleared, so Attackk does not run while dead, hurt
+        // or in a skill.
+        sightAtt = false;
+        if (!hurt && !chet && !sk1 && !sk2 && !sk3)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
@@ -143,8 +144,7 @@ public class KisamP : MonoBehaviour {
         // skill end restores the hard-coded 10 and 12.
         if (sk1)
         {
-            // Held at 0 for just over 1 s, which also zeroes Attackk's speed / 4 push and the
-            // knockback.
+            // Held at 0 for just over 1 s, which also zeroes the knockback.
             speed = 0;
             jumpHigh = 0;
             demSkil1 = demSkil1 + Time.deltaTime;
@@ -182,7 +182,7 @@ public class KisamP : MonoBehaviour {
 
         if (sk3)
         {
-            // A 40 dash lets Attackk push 40 / 4 = 10.
+            // Movve walks at 40 during the dash.
             speed = 40;
             jumpHigh = 0;
             demSkil3 = demSkil3 + Time.deltaTime;

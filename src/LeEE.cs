@@ -105,8 +105,9 @@ public class LeEE : MonoBehaviour {
 		if(ground){
 			doubleJump=false;
 		}
-		// sightAtt is only refreshed when idle. While hurt or in a skill it keeps its last value.
-		if(hurt==false){
+		// sightAtt is only looked for when idle. While dead, hurt or in a skill it stays cleared.
+		sightAtt = false;
+		if(hurt==false&&chet==false){
 		if(sk1==false&&sk2==false&&sk3==false){
 			Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

@@ -108,8 +108,9 @@ public class LePP : MonoBehaviour {
 			doubleJump=false;
 		}
 
-		// Left stale while hurt or in a skill, so the last attack decision persists.
-		if(hurt==false){
+		// Cleared while dead, hurt or in a skill, so no attack runs then.
+		sightAtt = false;
+		if(hurt==false&&chet==false){
 		if(sk1==false&&sk2==false&&sk3==false){
 			Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

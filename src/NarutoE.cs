@@ -104,9 +104,10 @@ public class NarutoE : MonoBehaviour
         {
             doubleJump = false;
         }
-        // While hurt or using a skill the linecast is not rerun. sightAtt keeps its last value, so
-        // an attack already under way continues.
-        if(hurt == false && sk1 == false && sk2 == false && sk3 == false)
+        // While dead, hurt or using a skill the linecast is not run and sightAtt stays cleared, so
+        // no attack runs then.
+        sightAtt = false;
+        if(hurt == false && chet == false && sk1 == false && sk2 == false && sk3 == false)
         {
             Debug.DrawLine(stat.transform.position,attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position,attt.transform.position,mas);

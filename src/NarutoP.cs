@@ -104,8 +104,9 @@ public class NarutoP : MonoBehaviour
         {
             doubleJump = false;
         }
-        // While hurt or using a skill, sightAtt keeps its previous value.
-        if(hurt == false && sk1 == false && sk2 == false && sk3 == false)
+        // While dead, hurt or using a skill, sightAtt stays cleared.
+        sightAtt = false;
+        if(hurt == false && chet == false && sk1 == false && sk2 == false && sk3 == false)
         {
             Debug.DrawLine(stat.transform.position,attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position,attt.transform.position,mas);

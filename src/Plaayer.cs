@@ -74,16 +74,16 @@ public class Plaayer : MonoBehaviour {
                 hurt = false;
             }
         }
-        // A positive scale x walks toward negative x, as in Enemy.
+        // Walks toward the side the scale faces, as in Enemy.
         if (!die && !chet && !hurt && di)
         {
             if (transform.localScale.x > 0)
             {
-                mybody.velocity = new Vector2(-speed, mybody.velocity.y);
+                mybody.velocity = new Vector2(speed, mybody.velocity.y);
             }
             else
             {
-                mybody.velocity = new Vector2(speed, mybody.velocity.y);
+                mybody.velocity = new Vector2(-speed, mybody.velocity.y);
             }
         }
     }

@@ -29,10 +29,12 @@ public class QCfull : MonoBehaviour {
 
     public void Show()
     {
-        // Shows only once loading has finished; otherwise the call does nothing.
+        // Shows only once loading has finished; otherwise the call does nothing. An interstitial
+        // shows once, so the next one is requested as this one shows.
         if (this.inte.IsLoaded())
         {
             this.inte.Show();
+            RequestAD();
         }
     }
 

@@ -46,8 +46,8 @@ public class ResulImpos : MonoBehaviour
         {
             lose.SetActive(true);
         }
-        // A draw needs both values exactly 0; with both below 0 no result panel is shown.
-        if (HealthEne.Mau == 0 && HealthPla.Mau == 0)
+        // A draw when both values are at 0 or below.
+        if (HealthEne.Mau <= 0 && HealthPla.Mau <= 0)
         {
             draw.SetActive(true);
         }

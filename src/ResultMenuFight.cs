@@ -39,9 +39,8 @@ public class ResultMenuFight : MonoBehaviour
         {
             lose.SetActive(true);
         }
-        // Draw needs both values exactly 0; if both are below zero none of the three panels is
-        // shown.
-        if (HealthEne.Mau == 0 && HealthPla.Mau == 0)
+        // Draw when both values are at zero or below.
+        if (HealthEne.Mau <= 0 && HealthPla.Mau <= 0)
         {
             draw.SetActive(true);
         }

@@ -58,9 +58,10 @@ public class SakuraE : MonoBehaviour {
         if (ground) {
             doubleJump = false;
         }
-		// The reach check is refreshed only while not hurt and not in a skill; otherwise sightAtt
-		// keeps its last value.
-		if (!hurt && !sk1 && !sk2 && !sk3) {
+		// The reach check is made only while alive, not hurt and not in a skill; otherwise
+		// sightAtt stays cleared.
+		sightAtt = false;
+		if (!hurt && !chet && !sk1 && !sk2 && !sk3) {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
         }

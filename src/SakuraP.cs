@@ -62,9 +62,10 @@ public class SakuraP : MonoBehaviour {
         {
             doubleJump = false;
         }
-        // sightAtt is refreshed only outside hurt and skills; otherwise the last result stays in
-        // force.
-        if (!hurt && !sk1 && !sk2 && !sk3)
+        // sightAtt is looked for only while alive and outside hurt and skills; otherwise it stays
+        // cleared.
+        sightAtt = false;
+        if (!hurt && !chet && !sk1 && !sk2 && !sk3)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

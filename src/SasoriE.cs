@@ -131,8 +131,9 @@ public class SasoriE : MonoBehaviour
             doubleJump = false;
         }
 
-        // While hurt or casting, sightAtt is not refreshed and keeps its last value.
-        if(!hurt && !sk1 && !sk2 && !sk3)
+        // While dead, hurt or casting, sightAtt is not cast and stays cleared.
+        sightAtt = false;
+        if(!hurt && !chet && !sk1 && !sk2 && !sk3)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

@@ -103,9 +103,10 @@ public class SasoriP : MonoBehaviour {
             doubleJump = false;
         }
 
-        // The sight line is refreshed only when not hurt and no skill is active. Otherwise
-        // sightAtt keeps its last value and att follows it.
-        if (!hurt && !sk1 && !sk2 && !sk3)
+        // The sight line is cast only when alive, not hurt and no skill is active. Otherwise
+        // sightAtt stays cleared and att follows it.
+        sightAtt = false;
+        if (!hurt && !chet && !sk1 && !sk2 && !sk3)
         {
             Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);

@@ -31,4 +31,14 @@ public class admmobb : MonoBehaviour {
     {
         this.ban.Hide();
     }
+    /// <summary>
+    /// Takes the banner down with the scene that made it, so banners don't pile up.
+    /// </summary>
+    void OnDestroy()
+    {
+        if (this.ban != null)
+        {
+            this.ban.Destroy();
+        }
+    }
 }

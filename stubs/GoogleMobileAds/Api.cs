@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads service (not the service): no network and no ads. It records
-// what was loaded, shown and hidden, for the host to read back.
+// what was loaded, shown, hidden and destroyed, for the host to read back.
 using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
@@ -42,6 +42,7 @@ namespace GoogleMobileAds.Api
         public AdPosition position { get; }
         public bool loaded { get; private set; }
         public bool shown { get; private set; }
+        public bool destroyed { get; private set; }
 
         /// <summary>The banner then shows at its position.</summary>
         public void LoadAd(AdRequest request)
@@ -53,6 +54,12 @@ namespace GoogleMobileAds.Api
         public void Hide()
         {
             shown = false;
+        }
+
+        public void Destroy()
+        {
+            shown = false;
+            destroyed = true;
         }
     }
 
@@ -81,9 +88,11 @@ namespace GoogleMobileAds.Api
             return loaded;
         }
 
+        /// <summary>An interstitial shows once: it is then no longer loaded.</summary>
         public void Show()
         {
             timesShown++;
+            loaded = false;
         }
     }
 }

@@ -169,7 +169,7 @@ namespace UnityEngine
             return !m.destroyed && m.enabled && m.gameObject.IsLive;
         }
 
-        static void Call(MonoBehaviour m, string name)
+        internal static void Call(MonoBehaviour m, string name)
         {
             MethodInfo method = FindMethod(m.GetType(), name);
             if (method != null && method.GetParameters().Length == 0)

@@ -229,6 +229,10 @@ namespace UnityEngine
             {
                 child.gameObject.Remove();
             }
+            foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToList())
+            {
+                Host.Call(m, "OnDestroy");
+            }
             destroyed = true;
             foreach (Component c in components)
             {

@@ -26,7 +26,7 @@ namespace Game.Tests
 
         [Theory]
         [MemberData(nameof(Fighters))]
-        public void WaitsThreeSecondsTurnsAttacksInReachFallsToHitsAndMovesByItsRolls(Type type)
+        public void WaitsThreeSecondsTurnsAttacksInReachButNotWhileHurtOrDeadFallsToHitsAndMovesByItsRolls(Type type)
         {
             bool sideOne = Prefabs.SideOne.Contains(type);
             Prefabs.Floor(FightScene.Floor);
@@ -57,10 +57,15 @@ namespace Game.Tests
             Host.Frame(Step);
             Assert.False(f.att);
 
+            target.transform.position = new Vector3(2.5f, 0, 0);
+            Host.Frame(Step);
             rb.velocity = new Vector2(0, 0);
-            ((Component)f).gameObject.SendMessage("OnTriggerEnter2D", Prefabs.Hit("danh", -1, 0));
+            ((Component)f).gameObject.SendMessage("OnTriggerEnter2D", Prefabs.Hit("danh", 1, 0));
             Assert.True(f.hurt);
-            Assert.True(rb.velocity.x > 0);
+            Assert.True(rb.velocity.x < 0);
+            Host.Frame(Step);
+            Assert.True(rb.velocity.x < 0 && !f.att);
+            target.transform.position = new Vector3(6, 0, 0);
             Host.Run(0.6f);
             Assert.False(f.hurt);
             Assert.InRange(Health(sideOne), 10 - 1.5f * 0.6f, 10 - 1.5f * 0.45f);
@@ -115,10 +120,12 @@ namespace Game.Tests
             }
             Host.Run(11);
             Assert.True(f.chet);
+            target.transform.position = new Vector3(2.5f, 0, 0);
             rb.velocity = new Vector2(0, 0);
             Host.Run(5);
             Assert.True(f.chet);
             Assert.Equal(0, rb.velocity.x);
+            Assert.False(f.att);
         }
 
         [Fact]
@@ -133,6 +140,20 @@ namespace Game.Tests
             Host.Run(6.2f);
             Assert.False(f.sk3);
             Assert.InRange(Count("nhenBomb"), 11, 12);
+        }
+
+        [Fact]
+        public void GaraDashesThroughATargetInReach()
+        {
+            Prefabs.Floor(FightScene.Floor);
+            new GameObject("HealthEne").AddComponent<HealthEne>().mauMax = 10;
+            Prefabs.Hit("pla", 2.5f, 0).gameObject.layer = Prefabs.Side1;
+            dynamic f = UnityEngine.Object.Instantiate(Prefabs.Fighter(typeof(GaraE), false).GetComponent<GaraE>(), new Vector3(0, 0, 0), Quaternion.identity);
+            Host.Run(1);
+            Assert.True(f.att);
+            f.Skill1();
+            Host.Run(0.4f);
+            Assert.Equal(40, ((Component)f).GetComponent<Rigidbody2D>().velocity.x);
         }
     }
 }

@@ -193,7 +193,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AdsShowTheBannerAfterASecondAndTheKeptInterstitialOnExit()
+        public void AdsShowTheBannerAfterASecondUntilItsSceneGoesAndAFreshKeptInterstitialOnEachExit()
         {
             BannerView.Made.Clear();
             InterstitialAd.Made.Clear();
@@ -214,10 +214,12 @@ namespace Game.Tests
             SceneManager.LoadScene("Main");
             Assert.True(full.gameObject);
             Assert.False(banner.gameObject);
+            Assert.True(shown.destroyed);
             var exit = new GameObject("exit").AddComponent<thoatTroLai>();
             Host.Frame(Step);
             exit.Thoat();
-            Assert.Equal(1, InterstitialAd.Made.Single().timesShown);
+            exit.Thoat();
+            Assert.Equal(new[] { 1, 1, 0 }, InterstitialAd.Made.Select(ad => ad.timesShown));
 
             var other = new GameObject("other");
             var delete = new GameObject("delete").AddComponent<deleteAD>();

@@ -24,7 +24,7 @@ namespace Game.Tests
         [Theory]
         [InlineData(typeof(Enemy), "pla")]
         [InlineData(typeof(Plaayer), "ene")]
-        public void SummonTurnsToItsTargetAttacksOnItsTimerFallsToHitsAndIsGoneAfterSevenSeconds(Type type, string target)
+        public void SummonTurnsToItsTargetAttacksOnItsTimerWalksTowardItFallsToHitsAndIsGoneAfterSevenSeconds(Type type, string target)
         {
             GameObject foe = Prefabs.Hit(target, 5, 0).gameObject;
             var speeds = Enumerable.Range(0, 40).Select(i => Spawn(type, target == "ene", 0)).ToList();
@@ -49,6 +49,9 @@ namespace Game.Tests
             Assert.True(((Component)f).transform.localScale.x > 0);
             Host.Run(0.1f);
             Assert.Equal(-3, ((Component)f).transform.localScale.x);
+            f.di = true;
+            Host.Frame(Step);
+            Assert.Equal(-f.speed, body.velocity.x);
 
             ((Component)f).gameObject.SendMessage("OnTriggerEnter2D", Prefabs.Hit("danh", -1, 0));
             Assert.True(f.hurt);
