@@ -34,7 +34,7 @@ namespace Game.Tests
             new GameObject("HealthEne").AddComponent<HealthEne>().mauMax = 10;
             GameObject target = Prefabs.Hit(sideOne ? "ene" : "pla", -6, 0).gameObject;
             target.layer = sideOne ? Prefabs.Side2 : Prefabs.Side1;
-            dynamic f = UnityEngine.Object.Instantiate(Prefabs.Fighter(type, sideOne).GetComponent(type), new Vector3(0, 0, 0), Quaternion.identity);
+            dynamic f = Spawn(type, sideOne, 0);
             Transform body = ((Component)f).transform;
             Rigidbody2D rb = body.GetComponent<Rigidbody2D>();
             float[] facing = new float[180];
@@ -134,7 +134,7 @@ namespace Game.Tests
             Prefabs.Floor(FightScene.Floor);
             new GameObject("HealthEne").AddComponent<HealthEne>().mauMax = 10;
             Prefabs.Hit("pla", -6, 0);
-            dynamic f = UnityEngine.Object.Instantiate(Prefabs.Fighter(typeof(DieDaraE), false).GetComponent<DieDaraE>(), new Vector3(0, 0, 0), Quaternion.identity);
+            dynamic f = Spawn(typeof(DieDaraE), false, 0);
             Host.Run(0.5f);
             f.Skill3();
             Host.Run(6.2f);
@@ -148,7 +148,7 @@ namespace Game.Tests
             Prefabs.Floor(FightScene.Floor);
             new GameObject("HealthEne").AddComponent<HealthEne>().mauMax = 10;
             Prefabs.Hit("pla", 2.5f, 0).gameObject.layer = Prefabs.Side1;
-            dynamic f = UnityEngine.Object.Instantiate(Prefabs.Fighter(typeof(GaraE), false).GetComponent<GaraE>(), new Vector3(0, 0, 0), Quaternion.identity);
+            dynamic f = Spawn(typeof(GaraE), false, 0);
             Host.Run(1);
             Assert.True(f.att);
             f.Skill1();

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using Example;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -15,12 +17,18 @@ namespace Game.Tests
         {
             Host.Reset();
             PlayerPrefs.DeleteAll();
-            Random.InitState(7);
+            UnityEngine.Random.InitState(7);
         }
 
         protected static string ActiveScene
         {
             get { return SceneManager.GetActiveScene().name; }
+        }
+
+        /// <summary>A copy of the example's prefab of that fighter, at (x, 0, 0).</summary>
+        protected static dynamic Spawn(Type type, bool sideOne, float x)
+        {
+            return UnityEngine.Object.Instantiate(Prefabs.Fighter(type, sideOne).GetComponent(type), new Vector3(x, 0, 0), Quaternion.identity);
         }
 
         /// <summary>How many active objects of that name (a prefab's copies: its name and "(Clone)") the scene holds.</summary>

@@ -16,11 +16,6 @@ namespace Game.Tests
             UnityEngine.Random.InitState(seed);
         }
 
-        static dynamic Spawn(Type type, bool sideOne, float x)
-        {
-            return UnityEngine.Object.Instantiate(Prefabs.Fighter(type, sideOne).GetComponent(type), new Vector3(x, 0, 0), Quaternion.identity);
-        }
-
         [Theory]
         [InlineData(typeof(Enemy), "pla")]
         [InlineData(typeof(Plaayer), "ene")]
