@@ -374,7 +374,7 @@ public class DieDaraP : MonoBehaviour
     {
         yield return new WaitForSeconds(0.2f);
         // Spawns at the enemy's x but keeps the prefab's own y and z.
-        GameObject BanC = Instantiate(bo, new Vector3(transform.position.x, bo.transform.position.y, bo.transform.position.z), Quaternion.identity)as GameObject;
+        GameObject BanC = Instantiate(bo, new Vector3(transform.position.x, bo.transform.position.y, bo.transform.position.z), Quaternion.identity);
         
         if (transform.localScale.x > 0)
         {
@@ -427,7 +427,7 @@ public class DieDaraP : MonoBehaviour
         {
             if (!die)
             {
-                GameObject BanC = Instantiate(chimB, new Vector3(ban.transform.position.x, ban.transform.position.y, chimB.transform.position.z), Quaternion.identity) as GameObject;
+                GameObject BanC = Instantiate(chimB, new Vector3(ban.transform.position.x, ban.transform.position.y, chimB.transform.position.z), Quaternion.identity);
 
                 if (transform.localScale.x > 0)
                 {
@@ -452,7 +452,7 @@ public class DieDaraP : MonoBehaviour
         {
             if (!die)
             {
-                GameObject BanC = Instantiate(chimB, new Vector3(ban.transform.position.x, ban.transform.position.y, chimB.transform.position.z), Quaternion.identity) as GameObject;
+                GameObject BanC = Instantiate(chimB, new Vector3(ban.transform.position.x, ban.transform.position.y, chimB.transform.position.z), Quaternion.identity);
 
                 if (transform.localScale.x > 0)
                 {
@@ -493,7 +493,7 @@ public class DieDaraP : MonoBehaviour
     {
         yield return new WaitForSeconds(0.05f);
 
-        GameObject BanC = Instantiate(nhenBomb, new Vector3(ban.transform.position.x, ban.transform.position.y, nhenBomb.transform.position.z), Quaternion.identity) as GameObject;
+        GameObject BanC = Instantiate(nhenBomb, new Vector3(ban.transform.position.x, ban.transform.position.y, nhenBomb.transform.position.z), Quaternion.identity);
 
         if (transform.localScale.x > 0)
         {

@@ -292,7 +292,7 @@ public class Gara : MonoBehaviour
         {
             GameObject BanC;
             // Spawns at the ban point's x and y but keeps the prefab's own z.
-            BanC = (GameObject)Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+            BanC = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
             // Mirror the projectile to match a left-facing fighter.
             if (transform.localScale.x < 0)
             {
@@ -321,7 +321,7 @@ public class Gara : MonoBehaviour
         {
             GameObject BanC;
             // Only x follows the fighter; y and z come from the prefab, so the height is fixed.
-            BanC = (GameObject)Instantiate(skil3, new Vector3(ce.transform.position.x, skil3.transform.position.y, skil3.transform.position.z), Quaternion.identity);
+            BanC = Instantiate(skil3, new Vector3(ce.transform.position.x, skil3.transform.position.y, skil3.transform.position.z), Quaternion.identity);
             if (transform.localScale.x < 0)
             {
                 float t = BanC.transform.localScale.x;

@@ -357,7 +357,7 @@ public class GaraE : MonoBehaviour
         {
             GameObject BanC;
             // Spawns at ban's x and y with the prefab's z; it is mirrored below when facing left.
-            BanC = (GameObject)Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+            BanC = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
             if (transform.localScale.x < 0)
             {
                 float t = BanC.transform.localScale.x;
@@ -385,7 +385,7 @@ public class GaraE : MonoBehaviour
         {
             GameObject BanC;
             // Only x tracks the fighter; the height comes from the prefab.
-            BanC = (GameObject)Instantiate(skil3, new Vector3(ce.transform.position.x, skil3.transform.position.y, skil3.transform.position.z), Quaternion.identity);
+            BanC = Instantiate(skil3, new Vector3(ce.transform.position.x, skil3.transform.position.y, skil3.transform.position.z), Quaternion.identity);
             if (transform.localScale.x < 0)
             {
                 float t = BanC.transform.localScale.x;

@@ -355,7 +355,7 @@ public class GuyE : MonoBehaviour
     {
         yield return new WaitForSeconds(0.3f);
 
-        GameObject BanC = (GameObject)Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         // Facing is read at each spawn, not once at cast. A flip during the volley sends later
         // projectiles the other way.
         if (transform.localScale.x > 0)
@@ -375,7 +375,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC1 = (GameObject)Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC1 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC1.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -389,7 +389,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC2 = (GameObject)Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC2 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC2.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -403,7 +403,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC4 = (GameObject)Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC4 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC4.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -417,7 +417,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC15 = (GameObject)Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC15 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC15.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -431,7 +431,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC26 = (GameObject)Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC26 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC26.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -445,7 +445,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC7 = (GameObject)Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC7 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC7.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -459,7 +459,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC18 = (GameObject)Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC18 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC18.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -473,7 +473,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC29 = (GameObject)Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC29 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC29.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -487,7 +487,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC71 = (GameObject)Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC71 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC71.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -501,7 +501,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC181 = (GameObject)Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC181 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC181.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -515,7 +515,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC291 = (GameObject)Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC291 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC291.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -529,7 +529,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC72 = (GameObject)Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC72 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC72.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -543,7 +543,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC183 = (GameObject)Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC183 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC183.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -557,7 +557,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC294 = (GameObject)Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC294 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC294.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -571,7 +571,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC75 = (GameObject)Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC75 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC75.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -585,7 +585,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC186 = (GameObject)Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC186 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC186.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -599,7 +599,7 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC297 = (GameObject)Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC297 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC297.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);

@@ -254,7 +254,7 @@ public class Itaachi : MonoBehaviour
         if (hurt == false && die == false)
         {
 
-            GameObject BanC = Instantiate(skil1, new Vector3(ban.transform.position.x, ban.transform.position.y, skil1.transform.position.z), Quaternion.identity) as GameObject;
+            GameObject BanC = Instantiate(skil1, new Vector3(ban.transform.position.x, ban.transform.position.y, skil1.transform.position.z), Quaternion.identity);
 
             if (transform.localScale.x > 0)
             {
@@ -288,7 +288,7 @@ public class Itaachi : MonoBehaviour
         {
             t2 = 0;
             ce.GetComponent<AudioSource>().Play();
-            GameObject Vua = Instantiate(skil2, new Vector3(cc.transform.position.x, skil2.transform.position.y, skil2.transform.position.z), Quaternion.identity) as GameObject;
+            GameObject Vua = Instantiate(skil2, new Vector3(cc.transform.position.x, skil2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         }
     }
 

@@ -348,7 +348,7 @@ public class ItachiE : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         if (!die)
         {
-            GameObject BanC = (GameObject)Instantiate(skil1, new Vector3(ban.transform.position.x,
+            GameObject BanC = Instantiate(skil1, new Vector3(ban.transform.position.x,
             ban.transform.position.y, skil1.transform.position.z), Quaternion.identity);
 
             if (transform.localScale.x > 0)

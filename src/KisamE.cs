@@ -351,7 +351,7 @@ public class KisamE : MonoBehaviour
         // bools gives the same result as &&.
         if (!hurt & !die)
         {
-            var BanC = Instantiate(skil1, new Vector3(ban.transform.position.x, ban.transform.position.y, skil1.transform.position.z), Quaternion.identity) as GameObject;
+            GameObject BanC = Instantiate(skil1, new Vector3(ban.transform.position.x, ban.transform.position.y, skil1.transform.position.z), Quaternion.identity);
             if (transform.localScale.x > 0)
             {
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(20f, 0);

@@ -346,7 +346,7 @@ public class KisamP : MonoBehaviour {
         if (!hurt & !die)
         {
             // x and y come from ban, z from the prefab; the prefab needs a Rigidbody2D.
-            var BanC = Instantiate(skil1, new Vector3(ban.transform.position.x, ban.transform.position.y, skil1.transform.position.z), Quaternion.identity) as GameObject;
+            GameObject BanC = Instantiate(skil1, new Vector3(ban.transform.position.x, ban.transform.position.y, skil1.transform.position.z), Quaternion.identity);
             if (transform.localScale.x > 0)
             {
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(20f, 0);

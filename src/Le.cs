@@ -349,31 +349,31 @@ public class Le : MonoBehaviour
     IEnumerator SKK3()
     {
         yield return new WaitForSeconds(1.1f);
-        GameObject BanC = (GameObject)Instantiate(skil3, new Vector3(transform.position.x, transform.position.y, skil3.transform.position.z), Quaternion.identity);
+        GameObject BanC = Instantiate(skil3, new Vector3(transform.position.x, transform.position.y, skil3.transform.position.z), Quaternion.identity);
         BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(100, 0);
 
         yield return new WaitForSeconds(0.5f);
-        GameObject BanC1 = (GameObject)Instantiate(skil3, new Vector3(transform.position.x + 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
+        GameObject BanC1 = Instantiate(skil3, new Vector3(transform.position.x + 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
         BanC1.GetComponent<Rigidbody2D>().velocity = new Vector2(-100, 0);
 
         yield return new WaitForSeconds(0.5f);
-        GameObject BanC2 = (GameObject)Instantiate(skil3, new Vector3(transform.position.x - 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
+        GameObject BanC2 = Instantiate(skil3, new Vector3(transform.position.x - 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
         BanC2.GetComponent<Rigidbody2D>().velocity = new Vector2(100, 0);
 
         yield return new WaitForSeconds(0.5f);
-        GameObject BanC3 = (GameObject)Instantiate(skil3, new Vector3(transform.position.x + 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
+        GameObject BanC3 = Instantiate(skil3, new Vector3(transform.position.x + 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
         BanC3.GetComponent<Rigidbody2D>().velocity = new Vector2(-100, 0);
 
         yield return new WaitForSeconds(0.5f);
-        GameObject BanC4 = (GameObject)Instantiate(skil3, new Vector3(transform.position.x - 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
+        GameObject BanC4 = Instantiate(skil3, new Vector3(transform.position.x - 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
         BanC4.GetComponent<Rigidbody2D>().velocity = new Vector2(100, 0);
 
         yield return new WaitForSeconds(0.5f);
-        GameObject BanC5 = (GameObject)Instantiate(skil3, new Vector3(transform.position.x + 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
+        GameObject BanC5 = Instantiate(skil3, new Vector3(transform.position.x + 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
         BanC5.GetComponent<Rigidbody2D>().velocity = new Vector2(-100, 0);
 
         yield return new WaitForSeconds(0.5f);
-        GameObject BanC6 = (GameObject)Instantiate(skil3, new Vector3(transform.position.x - 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
+        GameObject BanC6 = Instantiate(skil3, new Vector3(transform.position.x - 20, transform.position.y, skil3.transform.position.z), Quaternion.identity);
         BanC6.GetComponent<Rigidbody2D>().velocity = new Vector2(100, 0);
 
 

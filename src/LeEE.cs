@@ -322,25 +322,25 @@ IEnumerator SKK3() {
 		yield return new WaitForSeconds(1.1f);
 		// Seven shots: the first from the centre moving right, then alternately from 20 units
 		// right moving left and 20 units left moving right, whatever the facing.
-		GameObject BanC = Instantiate(skil3, new Vector3(transform.position.x, transform.position.y,skil3.transform.position.z), Quaternion.identity) as GameObject;
+		GameObject BanC = Instantiate(skil3, new Vector3(transform.position.x, transform.position.y,skil3.transform.position.z), Quaternion.identity);
 			BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(100f, 0);
 		yield return new WaitForSeconds(0.5f);
-			GameObject BanC1 = Instantiate(skil3, new Vector3(transform.position.x+20, transform.position.y,skil3.transform.position.z), Quaternion.identity) as GameObject;
+			GameObject BanC1 = Instantiate(skil3, new Vector3(transform.position.x+20, transform.position.y,skil3.transform.position.z), Quaternion.identity);
 			BanC1.GetComponent<Rigidbody2D>().velocity = new Vector2(-100f, 0);
 				yield return new WaitForSeconds(0.5f);
-			GameObject BanC2 = Instantiate(skil3, new Vector3(transform.position.x-20, transform.position.y,skil3.transform.position.z), Quaternion.identity) as GameObject;
+			GameObject BanC2 = Instantiate(skil3, new Vector3(transform.position.x-20, transform.position.y,skil3.transform.position.z), Quaternion.identity);
 			BanC2.GetComponent<Rigidbody2D>().velocity = new Vector2(100f, 0);
 				yield return new WaitForSeconds(0.5f);
-			GameObject BanC3 = Instantiate(skil3, new Vector3(transform.position.x+20, transform.position.y,skil3.transform.position.z), Quaternion.identity) as GameObject;
+			GameObject BanC3 = Instantiate(skil3, new Vector3(transform.position.x+20, transform.position.y,skil3.transform.position.z), Quaternion.identity);
 			BanC3.GetComponent<Rigidbody2D>().velocity = new Vector2(-100f, 0);
 				yield return new WaitForSeconds(0.5f);
-			GameObject BanC4 = Instantiate(skil3, new Vector3(transform.position.x-20, transform.position.y,skil3.transform.position.z), Quaternion.identity) as GameObject;
+			GameObject BanC4 = Instantiate(skil3, new Vector3(transform.position.x-20, transform.position.y,skil3.transform.position.z), Quaternion.identity);
 			BanC4.GetComponent<Rigidbody2D>().velocity = new Vector2(100f, 0);
 				yield return new WaitForSeconds(0.5f);
-			GameObject BanC5 = Instantiate(skil3, new Vector3(transform.position.x+20, transform.position.y,skil3.transform.position.z), Quaternion.identity) as GameObject;
+			GameObject BanC5 = Instantiate(skil3, new Vector3(transform.position.x+20, transform.position.y,skil3.transform.position.z), Quaternion.identity);
 			BanC5.GetComponent<Rigidbody2D>().velocity = new Vector2(-100f, 0);
 				yield return new WaitForSeconds(0.5f);
-			GameObject BanC6 = Instantiate(skil3, new Vector3(transform.position.x-20, transform.position.y,skil3.transform.position.z), Quaternion.identity) as GameObject;
+			GameObject BanC6 = Instantiate(skil3, new Vector3(transform.position.x-20, transform.position.y,skil3.transform.position.z), Quaternion.identity);
 			BanC6.GetComponent<Rigidbody2D>().velocity = new Vector2(100f, 0);
 	}
 

@@ -396,7 +396,7 @@ public class Narutoo : MonoBehaviour
         yield return new WaitForSeconds(0.8f);
         if (chet == false)
         {
-            GameObject BanC = (GameObject)Instantiate(shuriken, new Vector3(ban.transform.position.x, ban.transform.position.y, shuriken.transform.position.z), Quaternion.identity);
+            GameObject BanC = Instantiate(shuriken, new Vector3(ban.transform.position.x, ban.transform.position.y, shuriken.transform.position.z), Quaternion.identity);
             if (transform.localScale.x > 0)
             {
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(20, 0);

@@ -348,7 +348,7 @@ public class SasoriP : MonoBehaviour {
         yield return new WaitForSeconds(0.2f);
         if (!hurt && !die)
         {
-            GameObject BanC = (GameObject)Instantiate(Sa, new Vector3(ban.transform.position.x, ban.transform.position.y, Sa.transform.position.z), Quaternion.identity);
+            GameObject BanC = Instantiate(Sa, new Vector3(ban.transform.position.x, ban.transform.position.y, Sa.transform.position.z), Quaternion.identity);
             if (transform.localScale.x > 0)
             {
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(18, 0);

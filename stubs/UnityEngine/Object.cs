@@ -17,11 +17,6 @@ namespace UnityEngine
             return !ReferenceEquals(o, null) && !o.destroyed;
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Clone(original, position, rotation);
-        }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             return (T)Clone(original, position, rotation);
