@@ -252,9 +252,7 @@ public class DieDara : MonoBehaviour
             }
             else
             {
-                float leg = BanC.transform.localScale.x;
-                leg = -leg;
-                BanC.transform.localScale = new Vector3(leg, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-4f,-3f), 3);
 
             }
@@ -295,9 +293,7 @@ public class DieDara : MonoBehaviour
         }
         else
         {
-            float leg = BanC.transform.localScale.x;
-            leg = -leg;
-            BanC.transform.localScale = new Vector3(leg, BanC.transform.localScale.y, 1);
+            BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
 
         }
@@ -342,9 +338,7 @@ public class DieDara : MonoBehaviour
             }
             else
             {
-                float leg = BanC.transform.localScale.x;
-                leg = -leg;
-                BanC.transform.localScale = new Vector3(leg, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
 
             }
@@ -365,9 +359,7 @@ public class DieDara : MonoBehaviour
             }
             else
             {
-                float leg = BanC.transform.localScale.x;
-                leg = -leg;
-                BanC.transform.localScale = new Vector3(leg, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
 
             }

@@ -427,9 +427,7 @@ public class DieDaraE : MonoBehaviour
         {
             // Projectile sprites face right by default. They are mirrored, and their velocity
             // negated, when the boss faces left.
-            float l = BanC.transform.localScale.x;
-            l = -l;
-            BanC.transform.localScale = new Vector3(l, BanC.transform.localScale.y, 1);
+            BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
         }
 
@@ -475,9 +473,7 @@ public class DieDaraE : MonoBehaviour
             }
             else
             {
-                float l = BanC.transform.localScale.x;
-                l = -l;
-                BanC.transform.localScale = new Vector3(l, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
             }
         }
@@ -494,9 +490,7 @@ public class DieDaraE : MonoBehaviour
             }
             else
             {
-                float l = BanC.transform.localScale.x;
-                l = -l;
-                BanC.transform.localScale = new Vector3(l, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
             }
         }
@@ -526,9 +520,7 @@ public class DieDaraE : MonoBehaviour
         }
         else
         {
-            float l = BanC.transform.localScale.x;
-            l = -l;
-            BanC.transform.localScale = new Vector3(l, BanC.transform.localScale.y, 1);
+            BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-4f, -3f), 3);
         }
 

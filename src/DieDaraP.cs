@@ -386,9 +386,7 @@ public class DieDaraP : MonoBehaviour
         {
             // When facing left, the projectile's sprite is mirrored by negating its scale x, and
             // it is sent left.
-            float t = BanC.transform.localScale.x;
-            t = -t;
-            BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+            BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
         }
     }
@@ -437,9 +435,7 @@ public class DieDaraP : MonoBehaviour
                 }
                 else
                 {
-                    float t = BanC.transform.localScale.x;
-                    t = -t;
-                    BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+                    BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                     BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
                 }
             }
@@ -462,9 +458,7 @@ public class DieDaraP : MonoBehaviour
                 }
                 else
                 {
-                    float t = BanC.transform.localScale.x;
-                    t = -t;
-                    BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+                    BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                     BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-7, 0);
                 }
             }
@@ -504,9 +498,7 @@ public class DieDaraP : MonoBehaviour
         }
         else
         {
-            float t = BanC.transform.localScale.x;
-            t = -t;
-            BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+            BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-4f, -3f), 3);
         }
     }

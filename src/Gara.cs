@@ -296,9 +296,7 @@ public class Gara : MonoBehaviour
             // Mirror the projectile to match a left-facing fighter.
             if (transform.localScale.x < 0)
             {
-                float t = BanC.transform.localScale.x;
-                t = -t;
-                BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             }
         }
         
@@ -324,9 +322,7 @@ public class Gara : MonoBehaviour
             BanC = Instantiate(skil3, new Vector3(ce.transform.position.x, skil3.transform.position.y, skil3.transform.position.z), Quaternion.identity);
             if (transform.localScale.x < 0)
             {
-                float t = BanC.transform.localScale.x;
-                t = -t;
-                BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             }
         }
         

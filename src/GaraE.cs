@@ -360,9 +360,7 @@ public class GaraE : MonoBehaviour
             BanC = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
             if (transform.localScale.x < 0)
             {
-                float t = BanC.transform.localScale.x;
-                t = -t;
-                BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             }
         }
 
@@ -388,9 +386,7 @@ public class GaraE : MonoBehaviour
             BanC = Instantiate(skil3, new Vector3(ce.transform.position.x, skil3.transform.position.y, skil3.transform.position.z), Quaternion.identity);
             if (transform.localScale.x < 0)
             {
-                float t = BanC.transform.localScale.x;
-                t = -t;
-                BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             }
         }
 

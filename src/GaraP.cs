@@ -364,9 +364,7 @@ public class GaraP : MonoBehaviour
             // Mirrors the projectile when the rival faces left.
             if (transform.localScale.x < 0)
             {
-                float leg = BanC.transform.localScale.x;
-                leg = -leg;
-                BanC.transform.localScale = new Vector3(leg, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             }
         }
     }
@@ -393,9 +391,7 @@ public class GaraP : MonoBehaviour
             GameObject BanC = Instantiate(skil3, new Vector3(ce.transform.position.x, skil3.transform.position.y, skil3.transform.position.z), Quaternion.identity);
             if (transform.localScale.x < 0)
             {
-                float leg = BanC.transform.localScale.x;
-                leg = -leg;
-                BanC.transform.localScale = new Vector3(leg, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             }
         }
     }

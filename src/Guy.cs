@@ -328,9 +328,7 @@ public class Guy : MonoBehaviour
         {
             // Left-facing shots mirror the sprite by negating x scale. z scale is forced to 1. The
             // velocity is mirrored to (-20, -10), keeping the same downward slant.
-            float t = BanC.transform.localScale.x;
-            t = -t;
-            BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+            BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -341,9 +339,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC1.transform.localScale.x;
-            t = -t;
-            BanC1.transform.localScale = new Vector3(t, BanC1.transform.localScale.y, 1);
+            BanC1.transform.localScale = new Vector3(-BanC1.transform.localScale.x, BanC1.transform.localScale.y, 1);
             BanC1.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -354,9 +350,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC2.transform.localScale.x;
-            t = -t;
-            BanC2.transform.localScale = new Vector3(t, BanC2.transform.localScale.y, 1);
+            BanC2.transform.localScale = new Vector3(-BanC2.transform.localScale.x, BanC2.transform.localScale.y, 1);
             BanC2.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -367,9 +361,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC4.transform.localScale.x;
-            t = -t;
-            BanC4.transform.localScale = new Vector3(t, BanC4.transform.localScale.y, 1);
+            BanC4.transform.localScale = new Vector3(-BanC4.transform.localScale.x, BanC4.transform.localScale.y, 1);
             BanC4.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         
@@ -381,9 +373,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC15.transform.localScale.x;
-            t = -t;
-            BanC15.transform.localScale = new Vector3(t, BanC15.transform.localScale.y, 1);
+            BanC15.transform.localScale = new Vector3(-BanC15.transform.localScale.x, BanC15.transform.localScale.y, 1);
             BanC15.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -394,9 +384,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC26.transform.localScale.x;
-            t = -t;
-            BanC26.transform.localScale = new Vector3(t, BanC26.transform.localScale.y, 1);
+            BanC26.transform.localScale = new Vector3(-BanC26.transform.localScale.x, BanC26.transform.localScale.y, 1);
             BanC26.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -407,9 +395,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC7.transform.localScale.x;
-            t = -t;
-            BanC7.transform.localScale = new Vector3(t, BanC7.transform.localScale.y, 1);
+            BanC7.transform.localScale = new Vector3(-BanC7.transform.localScale.x, BanC7.transform.localScale.y, 1);
             BanC7.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -420,9 +406,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC18.transform.localScale.x;
-            t = -t;
-            BanC18.transform.localScale = new Vector3(t, BanC18.transform.localScale.y, 1);
+            BanC18.transform.localScale = new Vector3(-BanC18.transform.localScale.x, BanC18.transform.localScale.y, 1);
             BanC18.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -433,9 +417,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC29.transform.localScale.x;
-            t = -t;
-            BanC29.transform.localScale = new Vector3(t, BanC29.transform.localScale.y, 1);
+            BanC29.transform.localScale = new Vector3(-BanC29.transform.localScale.x, BanC29.transform.localScale.y, 1);
             BanC29.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -446,9 +428,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC71.transform.localScale.x;
-            t = -t;
-            BanC71.transform.localScale = new Vector3(t, BanC71.transform.localScale.y, 1);
+            BanC71.transform.localScale = new Vector3(-BanC71.transform.localScale.x, BanC71.transform.localScale.y, 1);
             BanC71.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -459,9 +439,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC181.transform.localScale.x;
-            t = -t;
-            BanC181.transform.localScale = new Vector3(t, BanC181.transform.localScale.y, 1);
+            BanC181.transform.localScale = new Vector3(-BanC181.transform.localScale.x, BanC181.transform.localScale.y, 1);
             BanC181.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -472,9 +450,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC291.transform.localScale.x;
-            t = -t;
-            BanC291.transform.localScale = new Vector3(t, BanC291.transform.localScale.y, 1);
+            BanC291.transform.localScale = new Vector3(-BanC291.transform.localScale.x, BanC291.transform.localScale.y, 1);
             BanC291.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -485,9 +461,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC72.transform.localScale.x;
-            t = -t;
-            BanC72.transform.localScale = new Vector3(t, BanC72.transform.localScale.y, 1);
+            BanC72.transform.localScale = new Vector3(-BanC72.transform.localScale.x, BanC72.transform.localScale.y, 1);
             BanC72.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -498,9 +472,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC183.transform.localScale.x;
-            t = -t;
-            BanC183.transform.localScale = new Vector3(t, BanC183.transform.localScale.y, 1);
+            BanC183.transform.localScale = new Vector3(-BanC183.transform.localScale.x, BanC183.transform.localScale.y, 1);
             BanC183.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -511,9 +483,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC294.transform.localScale.x;
-            t = -t;
-            BanC294.transform.localScale = new Vector3(t, BanC294.transform.localScale.y, 1);
+            BanC294.transform.localScale = new Vector3(-BanC294.transform.localScale.x, BanC294.transform.localScale.y, 1);
             BanC294.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -524,9 +494,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC75.transform.localScale.x;
-            t = -t;
-            BanC75.transform.localScale = new Vector3(t, BanC75.transform.localScale.y, 1);
+            BanC75.transform.localScale = new Vector3(-BanC75.transform.localScale.x, BanC75.transform.localScale.y, 1);
             BanC75.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -537,9 +505,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC186.transform.localScale.x;
-            t = -t;
-            BanC186.transform.localScale = new Vector3(t, BanC186.transform.localScale.y, 1);
+            BanC186.transform.localScale = new Vector3(-BanC186.transform.localScale.x, BanC186.transform.localScale.y, 1);
             BanC186.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -550,9 +516,7 @@ public class Guy : MonoBehaviour
         }
         else
         {
-            float t = BanC297.transform.localScale.x;
-            t = -t;
-            BanC297.transform.localScale = new Vector3(t, BanC297.transform.localScale.y, 1);
+            BanC297.transform.localScale = new Vector3(-BanC297.transform.localScale.x, BanC297.transform.localScale.y, 1);
             BanC297.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
     }

@@ -355,6 +355,9 @@ public class GuyE : MonoBehaviour
     {
         yield return new WaitForSeconds(0.3f);
 
+        // SKK2 spawns 18 projectiles, cycling through the ban, ban1 and ban2 spawn points six
+        // times. The first spawns at 0.3 s, then one every 0.1 s, so the last spawns at 2.0 s.
+        // That is before sk2 clears at about 2.5 s.
         GameObject BanC = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         // Facing is read at each spawn, not once at cast. A flip during the volley sends later
         // projectiles the other way.
@@ -365,12 +368,7 @@ public class GuyE : MonoBehaviour
         else
         {
             // The prefab is mirrored for leftward shots by negating its x scale.
-            float f = BanC.transform.localScale.x;
-            // From SKK2 onward the spawns are 18 projectiles, cycling through the ban, ban1 and
-            // ban2 spawn points six times. The first spawns at 0.3 s, then one every 0.1 s, so the
-            // last spawns at 2.0 s. That is before sk2 clears at about 2.5 s.
-            f = -f;
-            BanC.transform.localScale = new Vector3(f, BanC.transform.localScale.y, 1);
+            BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
             BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -382,9 +380,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC1.transform.localScale.x;
-            f = -f;
-            BanC1.transform.localScale = new Vector3(f, BanC1.transform.localScale.y, 1);
+            BanC1.transform.localScale = new Vector3(-BanC1.transform.localScale.x, BanC1.transform.localScale.y, 1);
             BanC1.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -396,9 +392,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC2.transform.localScale.x;
-            f = -f;
-            BanC2.transform.localScale = new Vector3(f, BanC2.transform.localScale.y, 1);
+            BanC2.transform.localScale = new Vector3(-BanC2.transform.localScale.x, BanC2.transform.localScale.y, 1);
             BanC2.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -410,9 +404,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC4.transform.localScale.x;
-            f = -f;
-            BanC4.transform.localScale = new Vector3(f, BanC4.transform.localScale.y, 1);
+            BanC4.transform.localScale = new Vector3(-BanC4.transform.localScale.x, BanC4.transform.localScale.y, 1);
             BanC4.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -424,9 +416,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC15.transform.localScale.x;
-            f = -f;
-            BanC15.transform.localScale = new Vector3(f, BanC15.transform.localScale.y, 1);
+            BanC15.transform.localScale = new Vector3(-BanC15.transform.localScale.x, BanC15.transform.localScale.y, 1);
             BanC15.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -438,9 +428,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC26.transform.localScale.x;
-            f = -f;
-            BanC26.transform.localScale = new Vector3(f, BanC26.transform.localScale.y, 1);
+            BanC26.transform.localScale = new Vector3(-BanC26.transform.localScale.x, BanC26.transform.localScale.y, 1);
             BanC26.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -452,9 +440,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC7.transform.localScale.x;
-            f = -f;
-            BanC7.transform.localScale = new Vector3(f, BanC7.transform.localScale.y, 1);
+            BanC7.transform.localScale = new Vector3(-BanC7.transform.localScale.x, BanC7.transform.localScale.y, 1);
             BanC7.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -466,9 +452,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC18.transform.localScale.x;
-            f = -f;
-            BanC18.transform.localScale = new Vector3(f, BanC18.transform.localScale.y, 1);
+            BanC18.transform.localScale = new Vector3(-BanC18.transform.localScale.x, BanC18.transform.localScale.y, 1);
             BanC18.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -480,9 +464,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC29.transform.localScale.x;
-            f = -f;
-            BanC29.transform.localScale = new Vector3(f, BanC29.transform.localScale.y, 1);
+            BanC29.transform.localScale = new Vector3(-BanC29.transform.localScale.x, BanC29.transform.localScale.y, 1);
             BanC29.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -494,9 +476,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC71.transform.localScale.x;
-            f = -f;
-            BanC71.transform.localScale = new Vector3(f, BanC71.transform.localScale.y, 1);
+            BanC71.transform.localScale = new Vector3(-BanC71.transform.localScale.x, BanC71.transform.localScale.y, 1);
             BanC71.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -508,9 +488,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC181.transform.localScale.x;
-            f = -f;
-            BanC181.transform.localScale = new Vector3(f, BanC181.transform.localScale.y, 1);
+            BanC181.transform.localScale = new Vector3(-BanC181.transform.localScale.x, BanC181.transform.localScale.y, 1);
             BanC181.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -522,9 +500,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC291.transform.localScale.x;
-            f = -f;
-            BanC291.transform.localScale = new Vector3(f, BanC291.transform.localScale.y, 1);
+            BanC291.transform.localScale = new Vector3(-BanC291.transform.localScale.x, BanC291.transform.localScale.y, 1);
             BanC291.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -536,9 +512,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC72.transform.localScale.x;
-            f = -f;
-            BanC72.transform.localScale = new Vector3(f, BanC72.transform.localScale.y, 1);
+            BanC72.transform.localScale = new Vector3(-BanC72.transform.localScale.x, BanC72.transform.localScale.y, 1);
             BanC72.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -550,9 +524,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC183.transform.localScale.x;
-            f = -f;
-            BanC183.transform.localScale = new Vector3(f, BanC183.transform.localScale.y, 1);
+            BanC183.transform.localScale = new Vector3(-BanC183.transform.localScale.x, BanC183.transform.localScale.y, 1);
             BanC183.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -564,9 +536,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC294.transform.localScale.x;
-            f = -f;
-            BanC294.transform.localScale = new Vector3(f, BanC294.transform.localScale.y, 1);
+            BanC294.transform.localScale = new Vector3(-BanC294.transform.localScale.x, BanC294.transform.localScale.y, 1);
             BanC294.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -578,9 +548,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC75.transform.localScale.x;
-            f = -f;
-            BanC75.transform.localScale = new Vector3(f, BanC75.transform.localScale.y, 1);
+            BanC75.transform.localScale = new Vector3(-BanC75.transform.localScale.x, BanC75.transform.localScale.y, 1);
             BanC75.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -592,9 +560,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC186.transform.localScale.x;
-            f = -f;
-            BanC186.transform.localScale = new Vector3(f, BanC186.transform.localScale.y, 1);
+            BanC186.transform.localScale = new Vector3(-BanC186.transform.localScale.x, BanC186.transform.localScale.y, 1);
             BanC186.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
@@ -606,9 +572,7 @@ public class GuyE : MonoBehaviour
         }
         else
         {
-            float f = BanC297.transform.localScale.x;
-            f = -f;
-            BanC297.transform.localScale = new Vector3(f, BanC297.transform.localScale.y, 1);
+            BanC297.transform.localScale = new Vector3(-BanC297.transform.localScale.x, BanC297.transform.localScale.y, 1);
             BanC297.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
     }

@@ -416,9 +416,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC.transform.localScale.x;
-            t = -t;
-            BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1f);
+            BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1f);
             BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -430,9 +428,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC1.transform.localScale.x;
-            t = -t;
-            BanC1.transform.localScale = new Vector3(t, BanC1.transform.localScale.y, 1f);
+            BanC1.transform.localScale = new Vector3(-BanC1.transform.localScale.x, BanC1.transform.localScale.y, 1f);
             BanC1.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -444,9 +440,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC2.transform.localScale.x;
-            t = -t;
-            BanC2.transform.localScale = new Vector3(t, BanC2.transform.localScale.y, 1f);
+            BanC2.transform.localScale = new Vector3(-BanC2.transform.localScale.x, BanC2.transform.localScale.y, 1f);
             BanC2.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -458,9 +452,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC4.transform.localScale.x;
-            t = -t;
-            BanC4.transform.localScale = new Vector3(t, BanC4.transform.localScale.y, 1f);
+            BanC4.transform.localScale = new Vector3(-BanC4.transform.localScale.x, BanC4.transform.localScale.y, 1f);
             BanC4.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -472,9 +464,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC15.transform.localScale.x;
-            t = -t;
-            BanC15.transform.localScale = new Vector3(t, BanC15.transform.localScale.y, 1f);
+            BanC15.transform.localScale = new Vector3(-BanC15.transform.localScale.x, BanC15.transform.localScale.y, 1f);
             BanC15.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -486,9 +476,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC26.transform.localScale.x;
-            t = -t;
-            BanC26.transform.localScale = new Vector3(t, BanC26.transform.localScale.y, 1f);
+            BanC26.transform.localScale = new Vector3(-BanC26.transform.localScale.x, BanC26.transform.localScale.y, 1f);
             BanC26.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -500,9 +488,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC7.transform.localScale.x;
-            t = -t;
-            BanC7.transform.localScale = new Vector3(t, BanC7.transform.localScale.y, 1f);
+            BanC7.transform.localScale = new Vector3(-BanC7.transform.localScale.x, BanC7.transform.localScale.y, 1f);
             BanC7.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -514,9 +500,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC18.transform.localScale.x;
-            t = -t;
-            BanC18.transform.localScale = new Vector3(t, BanC18.transform.localScale.y, 1f);
+            BanC18.transform.localScale = new Vector3(-BanC18.transform.localScale.x, BanC18.transform.localScale.y, 1f);
             BanC18.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -528,9 +512,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC29.transform.localScale.x;
-            t = -t;
-            BanC29.transform.localScale = new Vector3(t, BanC29.transform.localScale.y, 1f);
+            BanC29.transform.localScale = new Vector3(-BanC29.transform.localScale.x, BanC29.transform.localScale.y, 1f);
             BanC29.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -542,9 +524,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC71.transform.localScale.x;
-            t = -t;
-            BanC71.transform.localScale = new Vector3(t, BanC71.transform.localScale.y, 1f);
+            BanC71.transform.localScale = new Vector3(-BanC71.transform.localScale.x, BanC71.transform.localScale.y, 1f);
             BanC71.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -556,9 +536,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC181.transform.localScale.x;
-            t = -t;
-            BanC181.transform.localScale = new Vector3(t, BanC181.transform.localScale.y, 1f);
+            BanC181.transform.localScale = new Vector3(-BanC181.transform.localScale.x, BanC181.transform.localScale.y, 1f);
             BanC181.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -570,9 +548,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC291.transform.localScale.x;
-            t = -t;
-            BanC291.transform.localScale = new Vector3(t, BanC291.transform.localScale.y, 1f);
+            BanC291.transform.localScale = new Vector3(-BanC291.transform.localScale.x, BanC291.transform.localScale.y, 1f);
             BanC291.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -584,9 +560,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC72.transform.localScale.x;
-            t = -t;
-            BanC72.transform.localScale = new Vector3(t, BanC72.transform.localScale.y, 1f);
+            BanC72.transform.localScale = new Vector3(-BanC72.transform.localScale.x, BanC72.transform.localScale.y, 1f);
             BanC72.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -598,9 +572,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC183.transform.localScale.x;
-            t = -t;
-            BanC183.transform.localScale = new Vector3(t, BanC183.transform.localScale.y, 1f);
+            BanC183.transform.localScale = new Vector3(-BanC183.transform.localScale.x, BanC183.transform.localScale.y, 1f);
             BanC183.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -612,9 +584,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC294.transform.localScale.x;
-            t = -t;
-            BanC294.transform.localScale = new Vector3(t, BanC294.transform.localScale.y, 1f);
+            BanC294.transform.localScale = new Vector3(-BanC294.transform.localScale.x, BanC294.transform.localScale.y, 1f);
             BanC294.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -626,9 +596,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC75.transform.localScale.x;
-            t = -t;
-            BanC75.transform.localScale = new Vector3(t, BanC75.transform.localScale.y, 1f);
+            BanC75.transform.localScale = new Vector3(-BanC75.transform.localScale.x, BanC75.transform.localScale.y, 1f);
             BanC75.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -640,9 +608,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC186.transform.localScale.x;
-            t = -t;
-            BanC186.transform.localScale = new Vector3(t, BanC186.transform.localScale.y, 1f);
+            BanC186.transform.localScale = new Vector3(-BanC186.transform.localScale.x, BanC186.transform.localScale.y, 1f);
             BanC186.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }
@@ -654,9 +620,7 @@ public class GuyP : MonoBehaviour
         }
         else
         {
-            float t = BanC297.transform.localScale.x;
-            t = -t;
-            BanC297.transform.localScale = new Vector3(t, BanC297.transform.localScale.y, 1f);
+            BanC297.transform.localScale = new Vector3(-BanC297.transform.localScale.x, BanC297.transform.localScale.y, 1f);
             BanC297.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
 
         }

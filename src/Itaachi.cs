@@ -264,9 +264,7 @@ public class Itaachi : MonoBehaviour
             {
                 // Facing left mirrors the spawned prefab's own x scale, so its sprite points the
                 // way it flies.
-                float t = BanC.transform.localScale.x;
-                t = -t;
-                BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-25, 0);
             }
         }

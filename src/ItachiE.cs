@@ -360,9 +360,7 @@ public class ItachiE : MonoBehaviour {
             {
                 // A left-facing shot mirrors the projectile's scale so the sprite points the way
                 // it flies.
-                float b = BanC.transform.localScale.x;
-                b = -b;
-                BanC.transform.localScale = new Vector3(b, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-25, 0);
             }
         }

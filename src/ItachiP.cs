@@ -369,9 +369,7 @@ public class ItachiP : MonoBehaviour
 			{
 				// The projectile is mirrored when facing left so its sprite points along its -25
 				// velocity.
-				float damm = BanC.transform.localScale.x;
-				damm = -damm;
-				BanC.transform.localScale = new Vector3(damm, BanC.transform.localScale.y, 1);
+				BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
 				BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-25, 0);
 			}
 		}

@@ -293,9 +293,7 @@ public class Kisam : MonoBehaviour
 			}
 			else
 			{
-				float damm = BanC.transform.localScale.x;
-				damm = -damm;
-				BanC.transform.localScale = new Vector3(damm, BanC.transform.localScale.y, 1);
+				BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
 				BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, 0);
 			}
 		}

@@ -359,9 +359,7 @@ public class KisamE : MonoBehaviour
             else
             {
                 // Facing left flips the projectile's own x scale so it points the way it flies.
-                float i = BanC.transform.localScale.x;
-                i = -i;
-                BanC.transform.localScale = new Vector3(i, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-20f, 0);
             }
         }

@@ -353,9 +353,7 @@ public class KisamP : MonoBehaviour {
             }
             else
             {
-                float i = BanC.transform.localScale.x;
-                i = -i;
-                BanC.transform.localScale = new Vector3(i, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-20f, 0);
             }
         }

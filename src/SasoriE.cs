@@ -369,9 +369,7 @@ public class SasoriE : MonoBehaviour
             else
             {
                 // Mirrors the projectile sprite so it points left, matching the -18 speed.
-                float si = BanC.transform.localScale.x;
-                si = -si;
-                BanC.transform.localScale = new Vector3(si, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-18f, 0f);
             }
         }

@@ -299,9 +299,7 @@ public class Sasorii : MonoBehaviour
             }
             else
             {
-                float t = BanC.transform.localScale.x;
-                t = -t;
-                BanC.transform.localScale = new Vector3(t, BanC.transform.localScale.y, 1);
+                BanC.transform.localScale = new Vector3(-BanC.transform.localScale.x, BanC.transform.localScale.y, 1);
                 BanC.GetComponent<Rigidbody2D>().velocity = new Vector2(-18, 0);
             }
         }
