@@ -144,14 +144,14 @@ public class Enemy : MonoBehaviour {
 
     private void OnTriggerEnter2D(Collider2D col)
     {
-        // For "danh" hits, r runs from 1 to 8, so about one hit in eight knocks down with a launch
+        // For "danh" hits, k runs from 1 to 8, so about one hit in eight knocks down with a launch
         // and the rest only push back.
         if (col.tag=="danh"){
             GetComponent<AudioSource>().Play();
             hurt = true;
             {
-            int r=Random.Range(1, 9);
-            if (r == 1)
+            int k=Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 // Knockback always points away from the collider's x position.
@@ -188,8 +188,8 @@ public class Enemy : MonoBehaviour {
             
             hurt = true;
             {
-                int r1 = Random.Range(1, 9);
-                if (r1 == 1)
+                int k = Random.Range(1, 9);
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -278,8 +278,8 @@ public class Enemy : MonoBehaviour {
         if (col.tag == "cau")
         {
             hurt = true;
-            int r = Random.Range(1, 9);
-            if (r == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

@@ -132,8 +132,8 @@ public class Enen : MonoBehaviour {
             hurt = true;
             {
                 // About one hit in eight knocks down with a launch; the rest only push back.
-                int r = Random.Range(1, 9);
-                if (r == 1)
+                int k = Random.Range(1, 9);
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -168,8 +168,8 @@ public class Enen : MonoBehaviour {
 
             hurt = true;
             {
-                int r1 = Random.Range(1, 9);
-                if (r1 == 1)
+                int k = Random.Range(1, 9);
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -255,8 +255,8 @@ public class Enen : MonoBehaviour {
         if (col.tag == "cau")
         {
             hurt = true;
-            int r = Random.Range(1, 9);
-            if (r == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

@@ -238,14 +238,14 @@ public class GuyE : MonoBehaviour
 
     void Movve()
     {
-        // Random.Range with int arguments excludes the maximum, so x is 1..149. The odds are per
+        // Random.Range with int arguments excludes the maximum, so k is 1..149. The odds are per
         // frame: 10/149 to walk and 4/149 to stop (grounded only). Jump and each skill have 1/149
         // each. How often they happen depends on the frame rate.
-        int x = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
         if(!hurt)
         {
             // Walking follows the sign of the x scale, which is the facing.
-            if (x >= 1 && x <= 10){
+            if (k >= 1 && k <= 10){
             if (transform.localScale.x > 0)
             {
                     mybody.velocity = new Vector2(speed, mybody.velocity.y);
@@ -256,29 +256,29 @@ public class GuyE : MonoBehaviour
             }      
             }
 
-            if (x>10 && x < 15 && ground)
+            if (k>10 && k < 15 && ground)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
             }
-            if (x == 80)
+            if (k == 80)
             {
                 Jumpp();
             }
 			
            // Horizontal velocity is zeroed even when Skill1's guard refuses. The cooldown t1 is
            // reset only when the skill actually starts.
-           if (x == 20 && t1 >= max1)
+           if (k == 20 && t1 >= max1)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill1();
             }
 			
-           if (x == 30 && t2 >= max2)
+           if (k == 30 && t2 >= max2)
             {
                 Skill2();
             }
 			
-           if (x == 40 && t3 >= max3)
+           if (k == 40 && t3 >= max3)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill3();
@@ -617,8 +617,8 @@ public class GuyE : MonoBehaviour
             hurt1 = true;
             // Random.Range(1, 9) gives 1..8, so there is a 1-in-8 chance of a knockdown launch
             // instead of a flat push at half speed.
-            int xx = Random.Range(1, 9);
-            if(xx == 1)
+            int k = Random.Range(1, 9);
+            if(k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -647,8 +647,8 @@ public class GuyE : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int xx1 = Random.Range(1, 9);
-            if (xx1 == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -756,8 +756,8 @@ public class GuyE : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int xx1 = Random.Range(1, 9);
-            if (xx1 == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

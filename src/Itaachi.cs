@@ -318,11 +318,11 @@ public class Itaachi : MonoBehaviour
             GetComponent<AudioSource>().Play();
             hurt = true;
             hurt1 = true;
-            // The int overload of Random.Range excludes the max, so a is 1 to 8. That gives a
+            // The int overload of Random.Range excludes the max, so k is 1 to 8. That gives a
             // 1-in-8 chance of the full knockback with die set; otherwise the push is half speed
             // and flat, e.g. 10 / 2 = 5.
-            int a = Random.Range(1, 9);
-            if (a == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
 
@@ -354,8 +354,8 @@ public class Itaachi : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int b = Random.Range(1, 9);
-            if (b == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -457,8 +457,8 @@ public class Itaachi : MonoBehaviour
             hurt2 = true;
             // This runs every physics step while overlapping, so the 1-in-8 roll repeats. Over 8
             // steps the chance of at least one heavy knockback is 1 - (7/8)^8, about 66%.
-            int b = Random.Range(1, 9);
-            if (b == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

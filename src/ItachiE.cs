@@ -164,8 +164,8 @@ public class ItachiE : MonoBehaviour {
             // 1..19, so each frame has a 1-in-19 chance of a forced attack.
             speed = 5;
             jumpHigh = 0;
-            int i = Random.Range(1, 20);
-            if (i == 3) 
+            int k = Random.Range(1, 20);
+            if (k == 3) 
             {
                 Attackk();
             }
@@ -242,12 +242,12 @@ public class ItachiE : MonoBehaviour {
     }
 	void Movve()
 	{
-        // Range(int, int) excludes the upper bound, so i is 1..149. Each single value (jump 80,
+        // Range(int, int) excludes the upper bound, so k is 1..149. Each single value (jump 80,
         // skills 20/30/40) has a 1-in-149 chance per frame, and the walk band 1..10 has 10 in 149.
-        int i = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
         if (!hurt)
         {
-            if (i >= 1 && i <= 10) 
+            if (k >= 1 && k <= 10) 
             {
                 if (transform.localScale.x > 0)
                 {
@@ -261,26 +261,26 @@ public class ItachiE : MonoBehaviour {
                     mybody.velocity = new Vector2(-speed, mybody.velocity.y);
                 }
             }
-            if (i > 10 && i < 15 && ground) 
+            if (k > 10 && k < 15 && ground) 
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
             }
-                if (i == 80)
+                if (k == 80)
                 {
                     Jumpp();
                 }
                 // A skill fires only when its roll hits and its timer has reached its max, so
                 // max1/max2/max3 are cooldowns in seconds.
-                if (i == 20 && t1 >= max1)
+                if (k == 20 && t1 >= max1)
                 {
                     mybody.velocity = new Vector2(0, mybody.velocity.y);
                     Skill1();
                 }
-                if (i == 30 && t2 >= max2) 
+                if (k == 30 && t2 >= max2) 
                 {
                     Skill2();
                 }
-                if (i == 40 && t3 >= max3)
+                if (k == 40 && t3 >= max3)
                 {
                     mybody.velocity = new Vector2(0, mybody.velocity.y);
                     Skill3();
@@ -424,8 +424,8 @@ public class ItachiE : MonoBehaviour {
             hurt1 = true;
             // Range(1, 9) gives 1..8, so one hit in eight launches the enemy. The rest push it
             // back at half speed.
-            int j = Random.Range(1, 9);
-            if (j == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
 
                 die = true;
@@ -459,8 +459,8 @@ public class ItachiE : MonoBehaviour {
         {
             hurt = true;
             hurt2 = true;
-            int f = Random.Range(1, 9);
-            if (f == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -577,8 +577,8 @@ public class ItachiE : MonoBehaviour {
         {
             hurt = true;
             hurt2 = true;
-            int f = Random.Range(1, 9);
-            if (f == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

@@ -186,8 +186,8 @@ public class ItachiP : MonoBehaviour
 			jumpHigh = 0;
 			// Range is 1 to 19, so roughly one frame in 19 triggers an extra attack during skill
 			// 3.
-			int ran11 = Random.Range(1, 20);
-			if(ran11 == 3)
+			int k = Random.Range(1, 20);
+			if(k == 3)
 			{
 				Attackk();
 			}
@@ -270,13 +270,13 @@ public class ItachiP : MonoBehaviour
 
 	void Movve()
     {
-		// Integer Random.Range excludes the upper bound, so ran1 is 1 to 149. That gives about 10
+		// Integer Random.Range excludes the upper bound, so k is 1 to 149. That gives about 10
 		// in 149 frames walking forward and 4 in 149 stopping when grounded. Each of the values
 		// 20, 30, 40 and 80 has a 1 in 149 chance per frame.
-		int ran1 = Random.Range(1, 150);
+		int k = Random.Range(1, 150);
 		if (!hurt)
         {	
-			if (ran1 >= 1 && ran1 <= 10)
+			if (k >= 1 && k <= 10)
             {
 				if (transform.localScale.x > 0)
                 {
@@ -287,26 +287,26 @@ public class ItachiP : MonoBehaviour
 					mybody.velocity = new Vector2(-speed, mybody.velocity.y);
 				}
 			} 
-            if (ran1 > 10 && ran1 < 15 && ground)
+            if (k > 10 && k < 15 && ground)
             {
 				mybody.velocity = new Vector2(0, mybody.velocity.y);
 
 			} 
 
-            if (ran1 == 80)
+            if (k == 80)
             {
 				Jumpp();				
 			} 
-			if(ran1 == 20 && t1 >= max1)
+			if(k == 20 && t1 >= max1)
 			{
 				mybody.velocity = new Vector2(0, mybody.velocity.y);
 				Skill1();
 			}
-			if(ran1== 30 && t2 >= max2)
+			if(k== 30 && t2 >= max2)
 			{
 				Skill2();
 			}
-			if(ran1 == 40 && t3 >= max3)
+			if(k == 40 && t3 >= max3)
 			{
 				mybody.velocity = new Vector2(0, mybody.velocity.y);
 				Skill3();
@@ -429,8 +429,8 @@ public class ItachiP : MonoBehaviour
 			// Range is 1 to 8, so one hit in eight knocks down with a launch away from the hitter;
 			// otherwise the push is speed/2, e.g. 5 at speed 10. Knockback uses the current speed
 			// and jumpHigh, so during skill 2 both are 0 and a hit gives no push.
-			int random1 = Random.Range(1, 9);
-			if (random1 == 1)
+			int k = Random.Range(1, 9);
+			if (k == 1)
 			{
 				die = true;
 				if (transform.position.x > col.transform.position.x)
@@ -459,8 +459,8 @@ public class ItachiP : MonoBehaviour
 		{
 			hurt = true;
 			hurt2 = true;
-			int random1 = Random.Range(1, 9);
-			if (random1 == 1)
+			int k = Random.Range(1, 9);
+			if (k == 1)
 			{
 				die = true;
 				if (transform.position.x > col.transform.position.x)
@@ -559,8 +559,8 @@ public class ItachiP : MonoBehaviour
 		{
 			hurt = true;
 			hurt2 = true;
-			int random1 = Random.Range(1, 9);
-			if (random1 == 1)
+			int k = Random.Range(1, 9);
+			if (k == 1)
 			{
 				die = true;
 				if (transform.position.x > col.transform.position.x)

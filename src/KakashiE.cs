@@ -239,16 +239,16 @@ public class KakashiE : MonoBehaviour
 
 
     /// <summary>
-    /// rnd is 1–149 each frame. 1–10 walks forward, 11–14 stops if grounded, 80 jumps, and 20/30/40
+    /// k is 1–149 each frame. 1–10 walks forward, 11–14 stops if grounded, 80 jumps, and 20/30/40
     /// cast skills once their cooldowns allow. Any other value leaves velocity unchanged. At 60 fps
     /// a single value comes up about 0.4 times per second.
     /// </summary>
     void Movve()
     {
-        int rnd = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
         if (hurt == false)
         {
-            if (rnd >= 1 && rnd <= 10)
+            if (k >= 1 && k <= 10)
             {
                 if (transform.localScale.x > 0)
                 {
@@ -259,15 +259,15 @@ public class KakashiE : MonoBehaviour
                     mybody.velocity = new Vector2(-speed, mybody.velocity.y);
                 }
             }
-            if (rnd > 10 && rnd < 15 && ground == true)
+            if (k > 10 && k < 15 && ground == true)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
             }
-            if (rnd == 80)
+            if (k == 80)
             {
                 Jumpp();
             }
-            if (rnd == 20)
+            if (k == 20)
             {
                 if (t1 >= max1)
                 {
@@ -275,14 +275,14 @@ public class KakashiE : MonoBehaviour
                     Skill1();
                 }
             }
-            if (rnd == 30)
+            if (k == 30)
             {
                 if (t2 >= max2)
                 {
                     Skill2();
                 }
             }
-            if (rnd == 40)
+            if (k == 40)
             {
                 if (t3 >= max3)
                 {
@@ -418,9 +418,9 @@ public class KakashiE : MonoBehaviour
             GetComponent<AudioSource>().Play();
             hurt = true;
             hurt1 = true;
-            int rnd = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             {
-                if (rnd == 1)
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -448,9 +448,9 @@ public class KakashiE : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int rnd = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             {
-                if (rnd == 1)
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -540,9 +540,9 @@ public class KakashiE : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int rnd = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             {
-                if (rnd == 1)
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)

@@ -215,13 +215,13 @@ public class KakashiP : MonoBehaviour
 
     void Movve()
     {
-        // Integer Random.Range excludes the max, so i is 1..149. 1-10 walks, 11-14 stops if
+        // Integer Random.Range excludes the max, so k is 1..149. 1-10 walks, 11-14 stops if
         // grounded, 80 jumps, and 20/30/40 try a skill. Rolled per frame, so action rates follow
         // frame rate.
-        int i = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
         if (hurt == false)
         {
-            if (i >= 1 && i <= 10)
+            if (k >= 1 && k <= 10)
             {
                 if (transform.localScale.x > 0)
                 {
@@ -232,25 +232,25 @@ public class KakashiP : MonoBehaviour
                     mybody.velocity = new Vector2(-speed, mybody.velocity.y);
                 }
             }
-            if (i > 10 && i < 15 && ground == true)
+            if (k > 10 && k < 15 && ground == true)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
             }
-            if (i == 80)
+            if (k == 80)
             {
                 Jumpp();
             }
-            if (i == 20 && t1 >= max1)
+            if (k == 20 && t1 >= max1)
             {
                 
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill1();
             }
-            if (i == 30 && t2 >= max2)
+            if (k == 30 && t2 >= max2)
             {
                 Skill2();
             }
-            if (i == 40 && t3 >= max3)
+            if (k == 40 && t3 >= max3)
             {
                 
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
@@ -378,8 +378,8 @@ public class KakashiP : MonoBehaviour
             GetComponent<AudioSource>().Play();
             hurt = true;
             hurt1 = true;
-            int i = Random.Range(1, 9);
-            if(i == 1)
+            int k = Random.Range(1, 9);
+            if(k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -408,8 +408,8 @@ public class KakashiP : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int i = Random.Range(1, 9);
-            if (i == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -512,8 +512,8 @@ public class KakashiP : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int i = Random.Range(1, 9);
-            if (i == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

@@ -325,8 +325,8 @@ public class Kakashii : MonoBehaviour
             GetComponent<AudioSource>().Play();
             hurt = true;
             hurt1 = true;
-            int i = Random.Range(1, 9);
-            if(i == 1)
+            int k = Random.Range(1, 9);
+            if(k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -351,8 +351,8 @@ public class Kakashii : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int i = Random.Range(1, 9);
-            if (i == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -447,8 +447,8 @@ public class Kakashii : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int i = Random.Range(1, 9);
-            if (i == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

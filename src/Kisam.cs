@@ -354,8 +354,8 @@ public class Kisam : MonoBehaviour
 			// Range is 1 to 8, so one hit in eight knocks down with a launch away from the hitter;
 			// otherwise the push is speed/2. During skills 1 and 2, speed and jumpHigh are 0, so
 			// hits give no push. During skill 3 the push uses speed 40.
-			int random1 = Random.Range(1, 9);
-			if (random1 == 1)
+			int k = Random.Range(1, 9);
+			if (k == 1)
 			{
 				die = true;
 				if (transform.position.x > col.transform.position.x)
@@ -384,8 +384,8 @@ public class Kisam : MonoBehaviour
 		{
 			hurt = true;
 			hurt2 = true;
-			int random1 = Random.Range(1, 9);
-			if (random1 == 1)
+			int k = Random.Range(1, 9);
+			if (k == 1)
 			{
 				die = true;
 				if (transform.position.x > col.transform.position.x)
@@ -483,8 +483,8 @@ public class Kisam : MonoBehaviour
 		{
 			hurt = true;
 			hurt2 = true;
-			int random1 = Random.Range(1, 9);
-			if (random1 == 1)
+			int k = Random.Range(1, 9);
+			if (k == 1)
 			{
 				die = true;
 				if (transform.position.x > col.transform.position.x)

@@ -258,13 +258,13 @@ public class KisamE : MonoBehaviour
 
     private void Movve()
     {
-        // Integer Random.Range excludes the max, so i is 1 to 149: 1–10 walk forward, 11–14 stop
+        // Integer Random.Range excludes the max, so k is 1 to 149: 1–10 walk forward, 11–14 stop
         // if grounded, 80 jump, 20/30/40 try a cooled-down skill.
-        int i = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
 
         if (!hurt)
         {
-            if (i >= 1 && i <= 10)
+            if (k >= 1 && k <= 10)
             {
                 if (transform.localScale.x > 0)
                 {
@@ -276,24 +276,24 @@ public class KisamE : MonoBehaviour
                 }
             }
 
-            if (i > 10 && i < 15 && ground)
+            if (k > 10 && k < 15 && ground)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
             }
-            if (i == 80)
+            if (k == 80)
             {
                 Jumpp();
             }
-            if (i == 20 && t1>=max1)
+            if (k == 20 && t1>=max1)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill1();
             }
-            if(i==30 && t2>=max2)
+            if(k==30 && t2>=max2)
             {
                 Skill2();
             }
-            if(i==40 && t3>=max3)
+            if(k==40 && t3>=max3)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill3();
@@ -417,8 +417,8 @@ public class KisamE : MonoBehaviour
             hurt = true;
             hurt1 = true;
             // Range(1, 9) yields 1 to 8, so a knockdown has a 1 in 8 chance.
-            int i = Random.Range(1, 9);
-            if (i == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 // The push is away from the collider and scaled by current speed, so it is 0 while
@@ -451,8 +451,8 @@ public class KisamE : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int o = Random.Range(1, 9);
-            if (o == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -557,8 +557,8 @@ public class KisamE : MonoBehaviour
             hurt2 = true;
             // Rerolled every physics step of contact, so a longer overlap makes a knockdown more
             // likely.
-            int o = Random.Range(1, 9);
-            if (o == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

@@ -256,13 +256,13 @@ public class KisamP : MonoBehaviour {
 
     private void Movve()
     {
-        // i runs 1 to 149 because the int max is exclusive: 1–10 walk (10 in 149), 11–14 stop when
+        // k runs 1 to 149 because the int max is exclusive: 1–10 walk (10 in 149), 11–14 stop when
         // grounded, 80 jump, 20/30/40 a ready skill.
-        int i = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
 
         if (!hurt)
         {
-            if (i >= 1 && i <= 10)
+            if (k >= 1 && k <= 10)
             {
                 if (transform.localScale.x > 0)
                 {
@@ -274,24 +274,24 @@ public class KisamP : MonoBehaviour {
                 }
             }
 
-            if (i > 10 && i < 15 && ground)
+            if (k > 10 && k < 15 && ground)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
             }
-            if (i == 80)
+            if (k == 80)
             {
                 Jumpp();
             }
-            if (i == 20 && t1 >= max1)
+            if (k == 20 && t1 >= max1)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill1();
             }
-            if (i == 30 && t2 >= max2)
+            if (k == 30 && t2 >= max2)
             {
                 Skill2();
             }
-            if (i == 40 && t3 >= max3)
+            if (k == 40 && t3 >= max3)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill3();
@@ -411,8 +411,8 @@ public class KisamP : MonoBehaviour {
             hurt = true;
             hurt1 = true;
             // Values 1 to 8: one in eight hits knocks down.
-            int i = Random.Range(1, 9);
-            if (i == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 // Launch away from the collider at speed and jumpHigh, e.g. 10 across and 12 up.
@@ -444,8 +444,8 @@ public class KisamP : MonoBehaviour {
         {
             hurt = true;
             hurt2 = true;
-            int o = Random.Range(1, 9);
-            if (o == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -549,8 +549,8 @@ public class KisamP : MonoBehaviour {
             hurt2 = true;
             // Rolled anew every physics step of contact, so long contact raises the knockdown
             // odds.
-            int o = Random.Range(1, 9);
-            if (o == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

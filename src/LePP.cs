@@ -370,8 +370,8 @@ IEnumerator SKK3() {
 	   if(col.tag=="cau"){
 			hurt=true;
 			hurt2=true;
-			int l =  UnityEngine.Random.Range(1, 9);
-			if(l==1){
+			int k =  UnityEngine.Random.Range(1, 9);
+			if(k==1){
 			die=true;
 			if(transform.position.x>col.transform.position.x){
 				mybody.velocity = new Vector2(speed,jumpHigh);

@@ -126,8 +126,8 @@ public class NPCBos : MonoBehaviour {
             hurt = true;
             {
                 // About one hit in eight knocks down and launches.
-                int r = Random.Range(1, 9);
-                if (r == 1)
+                int k = Random.Range(1, 9);
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -162,8 +162,8 @@ public class NPCBos : MonoBehaviour {
 
             hurt = true;
             {
-                int r1 = Random.Range(1, 9);
-                if (r1 == 1)
+                int k = Random.Range(1, 9);
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -248,8 +248,8 @@ public class NPCBos : MonoBehaviour {
         if (col.tag == "cau")
         {
             hurt = true;
-            int r = Random.Range(1, 9);
-            if (r == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

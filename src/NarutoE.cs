@@ -393,8 +393,8 @@ public class NarutoE : MonoBehaviour
             hurt1 = true;
             // Range(1,9) gives 1 to 8, so one hit in eight launches the fighter with die set.
             // Other hits push at half speed with no lift.
-            int i = Random.Range(1,9);
-            if(i == 1)
+            int k = Random.Range(1,9);
+            if(k == 1)
             {
                 die = true;
                 if(transform.position.x > col.transform.position.x)
@@ -418,8 +418,8 @@ public class NarutoE : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int j = Random.Range(1,9);
-            if(j == 1)
+            int k = Random.Range(1,9);
+            if(k == 1)
             {
                 die = true;
                 if(transform.position.x > col.transform.position.x)

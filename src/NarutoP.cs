@@ -389,8 +389,8 @@ public class NarutoP : MonoBehaviour
             hurt1 = true;
             // With 1 to 8 possible, a roll of 1 (one in eight) launches the fighter at full speed
             // and jumpHigh and sets die. Otherwise it slides at speed/2.
-            int i = Random.Range(1,9);
-            if(i == 1)
+            int k = Random.Range(1,9);
+            if(k == 1)
             {
                 die = true;
                 if(transform.position.x > col.transform.position.x)
@@ -414,8 +414,8 @@ public class NarutoP : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int j = Random.Range(1,9);
-            if(j == 1)
+            int k = Random.Range(1,9);
+            if(k == 1)
             {
                 die = true;
                 if(transform.position.x > col.transform.position.x)

@@ -144,8 +144,8 @@ public class Plaayer : MonoBehaviour {
             hurt = true;
             {
                 // One hit in eight on average knocks down with a launch.
-                int r = Random.Range(1, 9);
-                if (r == 1)
+                int k = Random.Range(1, 9);
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -180,8 +180,8 @@ public class Plaayer : MonoBehaviour {
 
             hurt = true;
             {
-                int r1 = Random.Range(1, 9);
-                if (r1 == 1)
+                int k = Random.Range(1, 9);
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -267,8 +267,8 @@ public class Plaayer : MonoBehaviour {
         if (col.tag == "cau")
         {
             hurt = true;
-            int r = Random.Range(1, 9);
-            if (r == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)

@@ -353,7 +353,7 @@ public class Sakuraa : MonoBehaviour
         Instantiate(bay, new Vector3(transform.position.x,bay.transform.position.y,bay.transform.position.z), Quaternion.identity);
     }
         /// <summary>
-        /// Random.Range(int, int) excludes its upper bound, so rnd is 1–8 and a knockdown happens
+        /// Random.Range(int, int) excludes its upper bound, so k is 1–8 and a knockdown happens
         /// on 1 in 8 hits. Knockback pushes away from the hitter: positive x when this character is
         /// to its right.
         /// </summary>
@@ -365,9 +365,9 @@ public class Sakuraa : MonoBehaviour
             GetComponent<AudioSource>().Play();
             hurt = true;
             hurt1 = true;
-            int rnd = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             {
-                if (rnd == 1)
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -397,9 +397,9 @@ public class Sakuraa : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int rnd = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             {
-                if (rnd == 1)
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)
@@ -496,9 +496,9 @@ public class Sakuraa : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int rnd = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             {
-                if (rnd == 1)
+                if (k == 1)
                 {
                     die = true;
                     if (transform.position.x > col.transform.position.x)

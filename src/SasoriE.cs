@@ -249,10 +249,10 @@ public class SasoriE : MonoBehaviour
         // Integer Range excludes the max, giving 1..149. Walking is 10 in 149, stopping 4 in 149,
         // and each of the jump and skill values 1 in 149. On other rolls the velocity is left as
         // it is.
-        int kkk = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
         if (!hurt)
         {
-            if (kkk >= 1 && kkk <= 10)
+            if (k >= 1 && k <= 10)
             {
                 // Walks the way it faces, taken from the sign of localScale.x set by the facing
                 // coroutines.
@@ -266,7 +266,7 @@ public class SasoriE : MonoBehaviour
                 }
             }
 
-            if (kkk > 10 && kkk < 15)
+            if (k > 10 && k < 15)
             {
                 if (ground)
                 {
@@ -277,12 +277,12 @@ public class SasoriE : MonoBehaviour
             }
 
 
-            if (kkk == 80)
+            if (k == 80)
             {
                 Jumpp();
             }
 
-            if (kkk == 20)
+            if (k == 20)
             {
                 if (t1 >= max1)
                 {
@@ -292,14 +292,14 @@ public class SasoriE : MonoBehaviour
                 }
             }
 
-            if (kkk == 30)
+            if (k == 30)
             {
                 if(t2 >= max2)
                 {
                     Skill2();
                 }
             }
-            if (kkk == 40)
+            if (k == 40)
             {
                 if (t3 >= max3)
                 {
@@ -402,8 +402,8 @@ public class SasoriE : MonoBehaviour
             hurt1 = true;
             // Values 1..8, so a launch (die with knockback up) happens 1 time in 8. Otherwise the
             // enemy is pushed back at half speed.
-            int kk = Random.Range(1, 9);
-            if(kk == 1)
+            int k = Random.Range(1, 9);
+            if(k == 1)
             {
                 die = true;
                 // Knockback always points away from the collider's x position.
@@ -434,8 +434,8 @@ public class SasoriE : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int kk = Random.Range(1, 9);
-            if (kk == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
@@ -538,8 +538,8 @@ public class SasoriE : MonoBehaviour
         {
             hurt = true;
             hurt2 = true;
-            int kk = Random.Range(1, 9);
-            if (kk == 1)
+            int k = Random.Range(1, 9);
+            if (k == 1)
             {
                 die = true;
                 if (transform.position.x > col.transform.position.x)
