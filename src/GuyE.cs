@@ -397,7 +397,19 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC4 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC3 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        if (transform.localScale.x > 0)
+        {
+            BanC3.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+        }
+        else
+        {
+            BanC3.transform.localScale = new Vector3(-BanC3.transform.localScale.x, BanC3.transform.localScale.y, 1);
+            BanC3.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+        }
+        yield return new WaitForSeconds(0.1f);
+
+        GameObject BanC4 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC4.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -409,31 +421,31 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC15 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC5 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC15.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC5.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC15.transform.localScale = new Vector3(-BanC15.transform.localScale.x, BanC15.transform.localScale.y, 1);
-            BanC15.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC5.transform.localScale = new Vector3(-BanC5.transform.localScale.x, BanC5.transform.localScale.y, 1);
+            BanC5.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC26 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC6 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC26.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC6.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC26.transform.localScale = new Vector3(-BanC26.transform.localScale.x, BanC26.transform.localScale.y, 1);
-            BanC26.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC6.transform.localScale = new Vector3(-BanC6.transform.localScale.x, BanC6.transform.localScale.y, 1);
+            BanC6.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC7 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC7 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
             BanC7.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
@@ -445,135 +457,123 @@ public class GuyE : MonoBehaviour
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC18 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC8 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC18.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC8.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC18.transform.localScale = new Vector3(-BanC18.transform.localScale.x, BanC18.transform.localScale.y, 1);
-            BanC18.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC8.transform.localScale = new Vector3(-BanC8.transform.localScale.x, BanC8.transform.localScale.y, 1);
+            BanC8.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC29 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC9 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC29.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC9.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC29.transform.localScale = new Vector3(-BanC29.transform.localScale.x, BanC29.transform.localScale.y, 1);
-            BanC29.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC9.transform.localScale = new Vector3(-BanC9.transform.localScale.x, BanC9.transform.localScale.y, 1);
+            BanC9.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC71 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC10 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC71.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC10.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC71.transform.localScale = new Vector3(-BanC71.transform.localScale.x, BanC71.transform.localScale.y, 1);
-            BanC71.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC10.transform.localScale = new Vector3(-BanC10.transform.localScale.x, BanC10.transform.localScale.y, 1);
+            BanC10.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC181 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC11 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC181.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC11.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC181.transform.localScale = new Vector3(-BanC181.transform.localScale.x, BanC181.transform.localScale.y, 1);
-            BanC181.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC11.transform.localScale = new Vector3(-BanC11.transform.localScale.x, BanC11.transform.localScale.y, 1);
+            BanC11.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC291 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC12 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC291.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC12.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC291.transform.localScale = new Vector3(-BanC291.transform.localScale.x, BanC291.transform.localScale.y, 1);
-            BanC291.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC12.transform.localScale = new Vector3(-BanC12.transform.localScale.x, BanC12.transform.localScale.y, 1);
+            BanC12.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC72 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC13 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC72.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC13.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC72.transform.localScale = new Vector3(-BanC72.transform.localScale.x, BanC72.transform.localScale.y, 1);
-            BanC72.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC13.transform.localScale = new Vector3(-BanC13.transform.localScale.x, BanC13.transform.localScale.y, 1);
+            BanC13.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC183 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC14 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC183.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC14.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC183.transform.localScale = new Vector3(-BanC183.transform.localScale.x, BanC183.transform.localScale.y, 1);
-            BanC183.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC14.transform.localScale = new Vector3(-BanC14.transform.localScale.x, BanC14.transform.localScale.y, 1);
+            BanC14.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC294 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC15 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC294.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC15.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC294.transform.localScale = new Vector3(-BanC294.transform.localScale.x, BanC294.transform.localScale.y, 1);
-            BanC294.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC15.transform.localScale = new Vector3(-BanC15.transform.localScale.x, BanC15.transform.localScale.y, 1);
+            BanC15.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC75 = Instantiate(skil2, new Vector3(ban.transform.position.x, ban.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC16 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC75.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC16.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC75.transform.localScale = new Vector3(-BanC75.transform.localScale.x, BanC75.transform.localScale.y, 1);
-            BanC75.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC16.transform.localScale = new Vector3(-BanC16.transform.localScale.x, BanC16.transform.localScale.y, 1);
+            BanC16.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
         yield return new WaitForSeconds(0.1f);
 
-        GameObject BanC186 = Instantiate(skil2, new Vector3(ban1.transform.position.x, ban1.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+        GameObject BanC17 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         if (transform.localScale.x > 0)
         {
-            BanC186.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
+            BanC17.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
         }
         else
         {
-            BanC186.transform.localScale = new Vector3(-BanC186.transform.localScale.x, BanC186.transform.localScale.y, 1);
-            BanC186.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
-        }
-        yield return new WaitForSeconds(0.1f);
-
-        GameObject BanC297 = Instantiate(skil2, new Vector3(ban2.transform.position.x, ban2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
-        if (transform.localScale.x > 0)
-        {
-            BanC297.GetComponent<Rigidbody2D>().velocity = new Vector2(20, -10);
-        }
-        else
-        {
-            BanC297.transform.localScale = new Vector3(-BanC297.transform.localScale.x, BanC297.transform.localScale.y, 1);
-            BanC297.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
+            BanC17.transform.localScale = new Vector3(-BanC17.transform.localScale.x, BanC17.transform.localScale.y, 1);
+            BanC17.GetComponent<Rigidbody2D>().velocity = new Vector2(-20, -10);
         }
     }
 
