@@ -386,7 +386,7 @@ public class GuyP : MonoBehaviour
     {
         yield return new WaitForSeconds(0.3f);
         // Spawned at the fighter's x, but at the prefab's own y and z.
-        GameObject BanC = Instantiate(skil1, new Vector3(transform.position.x, skil1.transform.position.y, skil1.transform.position.z), Quaternion.identity);
+        Instantiate(skil1, new Vector3(transform.position.x, skil1.transform.position.y, skil1.transform.position.z), Quaternion.identity);
 
     }
     public void Skill2()

@@ -286,7 +286,7 @@ public class Itaachi : MonoBehaviour
         {
             t2 = 0;
             ce.GetComponent<AudioSource>().Play();
-            GameObject Vua = Instantiate(skil2, new Vector3(cc.transform.position.x, skil2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
+            Instantiate(skil2, new Vector3(cc.transform.position.x, skil2.transform.position.y, skil2.transform.position.z), Quaternion.identity);
         }
     }
 

@@ -389,7 +389,7 @@ public class SasoriE : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         if (!hurt && !die)
         {
-            GameObject BanU = Instantiate(SaU, new Vector3(ban.transform.position.x, ban.transform.position.y, SaU.transform.position.z), Quaternion.identity);
+            Instantiate(SaU, new Vector3(ban.transform.position.x, ban.transform.position.y, SaU.transform.position.z), Quaternion.identity);
         }
     }
 
