@@ -70,15 +70,15 @@ public class ChonHero2 : MonoBehaviour
     {
         // Slot one is read back from PlayerPrefs while slots two and three use the fields, so
         // anything else writing "pla2" shows up here on the next frame.
-        int datela2 = PlayerPrefs.GetInt("pla2");
+        int pla2 = PlayerPrefs.GetInt("pla2");
         // While Ran1dom's random mode is set, the sprites it assigned are left alone; this loop
         // would otherwise overwrite them with the manual picks every frame.
         if(Ran1dom.Ran == false)
         {
-            if (datela2 != 0)
+            if (pla2 != 0)
             {
                 // Stored value 1 shows spi[0]; a value above spi.Length throws here every frame.
-                anh1.GetComponent<Image>().sprite = spi[datela2 - 1];
+                anh1.GetComponent<Image>().sprite = spi[pla2 - 1];
             }
             else
             {

@@ -21,8 +21,8 @@ public class QCfull : MonoBehaviour {
 
     private void RequestAD()
     {
-        string ad = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-        this.inte = new InterstitialAd(ad);
+        string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        this.inte = new InterstitialAd(adUnitId);
         AdRequest request = new AdRequest.Builder().Build();
         this.inte.LoadAd(request);
     }

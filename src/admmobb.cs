@@ -19,8 +19,8 @@ public class admmobb : MonoBehaviour {
     }
     private void RequestBanner()
     {
-        string do1 = "YOUR_BANNER_AD_UNIT_ID";
-        this.ban = new BannerView(do1, AdSize.Banner, AdPosition.Bottom);
+        string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
+        this.ban = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().Build();
         this.ban.LoadAd(request);
     }
