@@ -180,7 +180,7 @@ public class SakuraE : MonoBehaviour {
         // Integer Random.Range excludes the upper bound, so k is 1 to 149. On each frame, 1-10
         // walks forward, 11-14 stops if grounded, 80 jumps, and 20, 30 and 40 try a skill whose
         // cooldown is done.
-        var k = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
         if (!hurt)
         {
             if (k >= 1 && k <= 10)
@@ -316,7 +316,7 @@ public class SakuraE : MonoBehaviour {
             GetComponent<AudioSource>().Play();
             hurt = true;
             hurt1 = true;
-            var k = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             if (k == 1)
             {
                 die = true;
@@ -343,7 +343,7 @@ public class SakuraE : MonoBehaviour {
         {
             hurt = true;
             hurt2 = true;
-            var k = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             if (k == 1)
             {
                 die = true;
@@ -439,7 +439,7 @@ public class SakuraE : MonoBehaviour {
         {
             hurt = true;
             hurt2 = true;
-            var k = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             if (k == 1)
             {
                 die = true;

@@ -188,7 +188,7 @@ public class SakuraP : MonoBehaviour {
         // k is 1 to 149 because integer Random.Range excludes the upper bound. On each frame, 1-10
         // walks forward, 11-14 stops if grounded, 80 jumps, and 20, 30 and 40 try a skill whose
         // cooldown is done.
-        var k = Random.Range(1, 150);
+        int k = Random.Range(1, 150);
         if (!hurt)
         {
             if (k >= 1 && k <= 10)
@@ -325,7 +325,7 @@ public class SakuraP : MonoBehaviour {
             GetComponent<AudioSource>().Play();
             hurt = true;
             hurt1 = true;
-            var k = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             if (k == 1)
             {
                 die = true;
@@ -352,7 +352,7 @@ public class SakuraP : MonoBehaviour {
         {
             hurt = true;
             hurt2 = true;
-            var k = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             if (k == 1)
             {
                 die = true;
@@ -446,7 +446,7 @@ public class SakuraP : MonoBehaviour {
         {
             hurt = true;
             hurt2 = true;
-            var k = Random.Range(1, 9);
+            int k = Random.Range(1, 9);
             if (k == 1)
             {
                 die = true;
